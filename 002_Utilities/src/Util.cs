@@ -335,9 +335,9 @@ namespace Utilities
 
             strError = "";
 
-            // Path.GetDirectoryName on a CodeBase URI yields "file:\C:\App", and stripping the
-            // prefix gives "C:\App". Only these two casings are removed.
-            appPath = appPath.Replace(@"file:\", "");
+            // Path.GetDirectoryName on a CodeBase URI yields "file:\C:\App" on Windows and
+            // "file:/app" on Linux; stripping the prefix gives "C:\App" or "/app".
+            appPath = appPath.Replace(@"file:\", "").Replace("file:", "");
 
             appPath = appPath.Replace(@"File:\", "");
 
@@ -376,7 +376,7 @@ namespace Utilities
             try
             {
                 strRet = Application.ExecutablePath;
-                int index = strRet.LastIndexOf(@"\");
+                int index = strRet.LastIndexOfAny(new char[] { '\\', '/' });
 
                 strRet = strRet.Substring(0, index);
 
@@ -434,7 +434,7 @@ namespace Utilities
 
             string rtn = string.Empty;
 
-            appPath = appPath.Replace(@"file:\", "");
+            appPath = appPath.Replace(@"file:\", "").Replace("file:", "");
 
             appPath = appPath.Replace(@"File:\", "");
 
@@ -787,12 +787,12 @@ namespace Utilities
             }
         }
         /// <summary>
-        /// Example: "file:\C:\App\Data" becomes "C:\App\Data". Other casings such as "FILE:\" are
-        /// left in place.
+        /// Example: "file:\C:\App\Data" becomes "C:\App\Data", and "file:/app/Data" on Linux becomes
+        /// "/app/Data". Other casings such as "FILE:\" are left in place.
         /// </summary>
         public static string formatPathString(string strPath)
         {
-            strPath = strPath.Replace(@"file:\", "");
+            strPath = strPath.Replace(@"file:\", "").Replace("file:", "");
 
             strPath = strPath.Replace(@"File:\", "");
 

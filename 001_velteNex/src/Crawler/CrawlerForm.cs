@@ -178,12 +178,7 @@ namespace Crawler
                 return Util.errCount;
             }
             set {
-                // The assigned value is ignored. Every assignment, including ErrorCount++ and
-                // ErrorCount = 0, appends an "Undefined Error" row and adds one to Util.errCount.
-                ListViewItem item = new ListViewItem(DateTime.Today.ToLongDateString());
-                item.SubItems.Add("Undefined Error");
-                this.listViewErrors.Items.Add(item);
-                Util.errCount++;
+                Util.errCount = value;
                 this.statusBarPanelErrors.Text = Util.errCount.ToString() + " Errors";
             }
         }
@@ -475,7 +470,7 @@ namespace Crawler
             this.cpuCounter.CategoryName = "Processor";
             this.cpuCounter.CounterName = "% Processor Time";
             this.cpuCounter.InstanceName = "_Total";
-            m_app_path = m_app_path.Replace("file:\\", "");
+            m_app_path = m_app_path.Replace("file:\\", "").Replace("file:", "");
             m_app_path = m_app_path.Replace("File:\\", "");
             this.PopulateUrlDropdown();
         }
@@ -1941,8 +1936,8 @@ namespace Crawler
         }
 
         /// <summary>
-        /// These buttons change only toolbar, menu and animation state. They do not set
-        /// clsSettings.IsStop.
+        /// Pause and Resume change only toolbar, menu and animation state; Stop also sets
+        /// clsSettings.IsStop, which ends the crawl.
         /// </summary>
         private void toolBarMain_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
         {
@@ -1966,6 +1961,7 @@ namespace Crawler
             }
             else if (e.Button == this.toolBarButtonStop)
             {
+                clsSettings.IsStop = true;
                 ResetButtons(3);
                 mnuResume.Enabled = false;
                 mnuPause.Enabled = false;
@@ -2011,6 +2007,7 @@ namespace Crawler
             }
             else
             {
+                clsSettings.IsStop = true;
                 ResetButtons(3);
                 mnuResume.Enabled = false;
                 mnuPause.Enabled = false;
@@ -3458,8 +3455,8 @@ namespace Crawler
         }
 
         /// <summary>
-        /// clsSettings.IsStop is set outside this form. This poll is what cleans up the UI when it
-        /// is set while no fetch callback arrives.
+        /// clsSettings.IsStop is set by the Stop button and menu. This poll is what cleans up the UI
+        /// when it is set while no fetch callback arrives.
         /// </summary>
         private void timerStop_Tick(object sender, System.EventArgs e)
         {

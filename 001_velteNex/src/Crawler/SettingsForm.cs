@@ -653,7 +653,7 @@ namespace Crawler
                     sFile = @"\Exclusions.xml";
                     // Both capitalisations of the prefix are removed because string.Replace is
                     // case-sensitive.
-                    m_app_path = m_app_path.Replace(@"file:\", "");
+                    m_app_path = m_app_path.Replace(@"file:\", "").Replace("file:", "");
                     m_app_path = m_app_path.Replace(@"File:\", "");
                     dict = cData.OpenFile(m_app_path + sFile);
 
@@ -672,7 +672,7 @@ namespace Crawler
 
                 case 2:
                     sFile = @"\Performance.xml";
-                    m_app_path = m_app_path.Replace(@"file:\", "");
+                    m_app_path = m_app_path.Replace(@"file:\", "").Replace("file:", "");
                     m_app_path = m_app_path.Replace(@"File:\", "");
                     dict = cData.OpenFile(m_app_path + sFile);
 

@@ -107,7 +107,7 @@ namespace KeyGenerator
 			//Read the key from text file (Unencrypted Key)
 			string strLicensingKey;
 			string path = Application.ExecutablePath;
-			int i = path.LastIndexOf("\\");
+			int i = path.LastIndexOfAny(new char[] { '\\', '/' });
 			//Set the path to Parent Directory of Executable
 			path = path.Substring(0,i);
 			//Append the name of the file we want to read
@@ -137,7 +137,7 @@ namespace KeyGenerator
 		public void AddKey(string strKeyVal)
 		{
 			string path = Application.ExecutablePath;
-			int i = path.LastIndexOf("\\");
+			int i = path.LastIndexOfAny(new char[] { '\\', '/' });
 			//Set the path to Parent Directory of Executable
 			path = path.Substring(0,i);
 			//Append the name of the file we want to write to
@@ -155,7 +155,7 @@ namespace KeyGenerator
 		public string WriteDateToFile()
 		{
 			string path = Application.ExecutablePath;
-			int i = path.LastIndexOf("\\");
+			int i = path.LastIndexOfAny(new char[] { '\\', '/' });
 			//Set the path to Parent Directory of Executable
 			path = path.Substring(0,i);
 			//Append the name of the file we want to write to
@@ -188,7 +188,7 @@ namespace KeyGenerator
 			//do not encrypt this information
 			string strDate;
 			string path = Application.ExecutablePath;
-			int i = path.LastIndexOf("\\");
+			int i = path.LastIndexOfAny(new char[] { '\\', '/' });
 			//Set the path to Parent Directory of Executable
 			path = path.Substring(0,i);
 			//Append the name of the file we want to read

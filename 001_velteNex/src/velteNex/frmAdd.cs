@@ -196,8 +196,8 @@ namespace velteNex
                         else
                             baseUri = new Alt_Uri(@"http://" + txtBoxAdd.Text);
 
-                        // The URL from Alt_Uri, not the raw text, is what the validity check tests
-                        // and what AddData stores.
+                        // The URL from Alt_Uri, not the raw text, is what the validity check tests;
+                        // the lists store the text as typed.
                         strURL = Convert.ToString(baseUri);
 
                         if (Web.Is_URL_Valid(strURL))
@@ -217,7 +217,7 @@ namespace velteNex
 
                                     // The result and strErrLog from this call are not checked, so
                                     // a failed Settings.xml write still shows the success message.
-                                    bool blnOK = clsData.AddData(m_settings_path, "-1", strURL, out strErrLog);
+                                    bool blnOK = clsData.AddData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
                                     
                                     // Tells other forms that the list changed and should be
                                     // reloaded.
@@ -247,8 +247,8 @@ namespace velteNex
                                     m_settings_path += @"\Settings.xml";
                                     m_settings_path = Util.formatPathString(m_settings_path);
 
-                                    // Settings.xml is updated with the raw text box value, while
-                                    // the Add branch stores the normalized strURL.
+                                    // Settings.xml is updated with the raw text box value, as
+                                    // the list file is.
                                     bool blnOK = clsData.UpdateSettingsData(m_settings_path, itemText, txtBoxAdd.Text, out strErrLog);
 
                                     Util.refresh = true;
@@ -764,7 +764,7 @@ namespace velteNex
         private void frmAdd_Load(object sender, EventArgs e)
         {
             // strip off file: from path
-            m_app_path = m_app_path.Replace("file:\\", "");
+            m_app_path = m_app_path.Replace("file:\\", "").Replace("file:", "");
             m_app_path = m_app_path.Replace("File:\\", "");
         }
 

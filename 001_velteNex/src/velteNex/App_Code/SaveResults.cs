@@ -61,11 +61,12 @@ namespace velteNex.App_Code
             String strPath_And_File = string.Empty;
             Boolean blnResult = false;
 
-            // CodeBase is a URI, so GetDirectoryName leaves a "file:\" prefix on the folder. It is
+            // CodeBase is a URI, so GetDirectoryName leaves a "file:\" prefix on the folder ("file:"
+            // then "/" on Linux). It is
             // stripped here in both casings so the Data path can be used as a plain file system
             // path. Repeating the replace on later calls is harmless because the prefix is already
             // gone.
-            m_app_path = m_app_path.Replace(@"file:\", "");
+            m_app_path = m_app_path.Replace(@"file:\", "").Replace("file:", "");
             m_app_path = m_app_path.Replace(@"File:\","");
 
             switch (intFileType)
