@@ -92,8 +92,17 @@ namespace ixviRioLib
         {
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            if (File.Exists(m_settings_path))
-                doc.Load(m_settings_path);
+            try
+            {
+                if (File.Exists(m_settings_path))
+                    doc.Load(m_settings_path);
+            }
+            catch (XmlException)
+            {
+                // frmAdd's first add writes a file with no root name when none exists yet; the
+                // next SetValue writes it anew.
+                doc = new XmlDocument();
+            }
             return doc;
         }
     }

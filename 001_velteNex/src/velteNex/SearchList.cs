@@ -112,6 +112,8 @@ namespace velteNex
                 addForm = new frmAdd(selection, listViewItems.SelectedItems[0].Text, listViewItems.SelectedItems[0].SubItems[1].Text);
 
             addForm.ShowDialog(this);
+            // frmAdd ends itself with Dispose, after which Mono leaves its owner disabled.
+            this.Enabled = true;
 
             if (Util.refresh)
             {
