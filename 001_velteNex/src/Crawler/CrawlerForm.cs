@@ -2239,10 +2239,7 @@ namespace Crawler
 
                 if (Utilities.Web.Is_URL_Valid(str3))
                 {
-                    Process oProcess = new Process();
-                    oProcess.StartInfo.FileName = str3;
-                    oProcess.StartInfo.UseShellExecute = true;
-                    oProcess.Start();
+                    velteNex.App_Code.clsAction.BrowseToSite(str3);
                 }
                 else
                 {
@@ -3219,8 +3216,7 @@ namespace Crawler
         private void mnuContents_Click(object sender, System.EventArgs e)
         {
             // m_help_path keeps the same CodeBase prefix that FirstLoad strips from m_app_path.
-            this.helpProcess.StartInfo.FileName = this.m_help_path + @"\Help\ixviRio.htm";
-            this.helpProcess.Start();
+            velteNex.App_Code.clsAction.BrowseToSite(this.m_help_path + @"\Help\ixviRio.htm");
         }
 
         private void mnuResume_Click(object sender, System.EventArgs e)
