@@ -767,7 +767,7 @@ namespace Crawler
             this.mnuResume.Enabled = false;
             this.mnuResume.Index = 3;
             this.mnuResume.Text = "R&esume Spiders\' Crawl";
-            this.mnuResume.Visible = false;
+            this.mnuResume.Visible = true;
             this.mnuResume.Click += new System.EventHandler(this.mnuResume_Click);
             // 
             // mnuPause
@@ -775,7 +775,7 @@ namespace Crawler
             this.mnuPause.Enabled = false;
             this.mnuPause.Index = 4;
             this.mnuPause.Text = "&Pause Spider";
-            this.mnuPause.Visible = false;
+            this.mnuPause.Visible = true;
             this.mnuPause.Click += new System.EventHandler(this.mnuPause_Click);
             // 
             // mnuStop
@@ -783,14 +783,14 @@ namespace Crawler
             this.mnuStop.Enabled = false;
             this.mnuStop.Index = 5;
             this.mnuStop.Text = "&Stop Spider";
-            this.mnuStop.Visible = false;
+            this.mnuStop.Visible = true;
             this.mnuStop.Click += new System.EventHandler(this.mnuStop_Click);
             // 
             // menuItem16
             // 
             this.menuItem16.Index = 6;
             this.menuItem16.Text = "-";
-            this.menuItem16.Visible = false;
+            this.menuItem16.Visible = true;
             // 
             // mnuREfresh
             // 
@@ -946,7 +946,7 @@ namespace Crawler
             this.toolBarMain.ShowToolTips = true;
             this.toolBarMain.Size = new System.Drawing.Size(984, 28);
             this.toolBarMain.TabIndex = 0;
-            this.toolBarMain.Visible = false;
+            this.toolBarMain.Visible = true;
             this.toolBarMain.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBarMain_ButtonClick);
             // 
             // toolBarButtonContinue
