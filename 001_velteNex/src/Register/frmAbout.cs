@@ -27,7 +27,7 @@ namespace Register
             this.lblVersion.Location = new Point(12, 45);
             this.lblVersion.Size = new Size(296, 20);
             this.lblVersion.Name = "lblVersion";
-            this.lblVersion.Text = "Version " + Application.ProductVersion;
+            this.lblVersion.Text = "Version " + typeof(frmAbout).Assembly.GetName().Version;
             this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.Location = new Point(122, 80);
             this.btnOK.Name = "btnOK";
