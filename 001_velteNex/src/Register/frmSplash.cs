@@ -16,6 +16,22 @@ namespace Register
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The start ends the splash by aborting its thread; the window goes with it, which Mono
+        /// does not do by itself.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            try
+            {
+                return base.ShowDialog();
+            }
+            finally
+            {
+                Dispose();
+            }
+        }
+
         private void InitializeComponent()
         {
             this.lblName = new Label();
