@@ -486,7 +486,9 @@ namespace Crawler
             }
             base.Dispose(disposing);
             // Every dispose of this form ends the process with exit code 0, including the normal
-            // one after closing.
+            // one after closing. Under Mono the finalizer would dispose it again while the process
+            // ends, and that second exit stalls the shutdown.
+            GC.SuppressFinalize(this);
             System.Environment.Exit(0);
         }
 
