@@ -23,7 +23,6 @@ namespace Crawler
     using Timer = System.Windows.Forms.Timer;
     public class CrawlerForm : Form {
         private string m_help_path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
-        private Process helpProcess = new Process();
         private string strSubKey = @"Software\MicrSoft\TextType";
         private string strSubDateKey = @"Software\MicAppII\Zone";
         private string strKey = "Wiz";

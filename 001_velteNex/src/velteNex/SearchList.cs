@@ -120,10 +120,13 @@ namespace velteNex
                 LoadList();
                 Util.refresh = false;
                 // The main window's dropdown follows the crawl list.
-                foreach (Form form in Application.OpenForms)
+                if (listType == 0)
                 {
-                    if (listType == 0 && form is Crawler.CrawlerForm)
-                        ((Crawler.CrawlerForm)form).PopulateUrlDropdown();
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is Crawler.CrawlerForm)
+                            ((Crawler.CrawlerForm)form).PopulateUrlDropdown();
+                    }
                 }
             }
         }
