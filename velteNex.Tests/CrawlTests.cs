@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Utilities;
 using velteNex.App_Code;
 using Xunit;
@@ -74,6 +75,30 @@ namespace velteNex.Tests
             Assert.Equal(new[] { site.Root + "index.html", site.Root + "a.html" }, data.OpenFile(Helpers.DataPath + @"\urlHistory.xml").Values);
             Assert.Equal(new[] { site.Root + "index.html", "     Fraud" }, data.OpenFile(Helpers.DataPath + @"\matchesHistory.xml", true).Values);
             Assert.Equal(new[] { "HTTP/1.1 404 Not Found" }, data.OpenFile(Helpers.DataPath + @"\errorHistory.xml").Values);
+        }
+
+        [Fact]
+        public void SaveResults_SavesOfManyPagesAtOnceKeepEveryEntry()
+        {
+            // fetchCallback makes one SaveResults a page and starts each save on a thread of its own.
+            List<Thread> threads = new List<Thread>();
+            for (int i = 0; i < 20; i++)
+            {
+                SaveResults save = new SaveResults();
+                save.saveCheckList = new List<string> { "url " + i };
+                save.violationsURL = "url " + i;
+                save.saveViolationsList.Add("phrase " + i);
+                save.saveErrorList.Add("error " + i);
+                threads.Add(new Thread(save.SaveUrl));
+                threads.Add(new Thread(save.SaveViolations));
+                threads.Add(new Thread(save.SaveErrors));
+            }
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+
+            Assert.Equal(20, data.OpenFile(Helpers.DataPath + @"\urlHistory.xml").Count);
+            Assert.Equal(40, data.OpenFile(Helpers.DataPath + @"\matchesHistory.xml", true).Count);
+            Assert.Equal(20, data.OpenFile(Helpers.DataPath + @"\errorHistory.xml").Count);
         }
 
         [Fact]

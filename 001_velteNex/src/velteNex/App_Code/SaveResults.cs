@@ -23,6 +23,11 @@ namespace velteNex.App_Code
         /// plain-text error log.
         /// </summary>
         private String m_app_path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Data";
+        /// <summary>
+        /// Shared by every instance: the three Save methods write the history files one save at a
+        /// time, whichever page or thread the save comes from.
+        /// </summary>
+        private static readonly Object historyLock = new Object();
 
         /// <summary>
         /// Writes every pending URL in saveCheckList to urlHistory.xml and empties the list. The
@@ -30,7 +35,7 @@ namespace velteNex.App_Code
         /// </summary>
         public void SaveUrl()
         {
-            PrepareFileLocation((int)Enumerations.FileTypes.Urls);
+            lock (historyLock) PrepareFileLocation((int)Enumerations.FileTypes.Urls);
         }
 
         /// <summary>
@@ -39,7 +44,7 @@ namespace velteNex.App_Code
         /// </summary>
         public void SaveViolations()
         {
-            PrepareFileLocation((int)Enumerations.FileTypes.Matches);
+            lock (historyLock) PrepareFileLocation((int)Enumerations.FileTypes.Matches);
         }
 
         /// <summary>
@@ -47,7 +52,7 @@ namespace velteNex.App_Code
         /// </summary>
         public void SaveErrors()
         {
-            PrepareFileLocation((int)Enumerations.FileTypes.Errors);
+            lock (historyLock) PrepareFileLocation((int)Enumerations.FileTypes.Errors);
         }
   
         /// <summary>
@@ -117,9 +122,8 @@ namespace velteNex.App_Code
                 case (int)Enumerations.FileTypes.Urls :
                 try
                 {
-                    // Locks on the list itself so entries cannot be added or cleared while they
-                    // are being written. Code that fills saveCheckList from another thread must
-                    // lock the same list object.
+                    // The file is guarded by historyLock, taken in SaveUrl. The list lock keeps
+                    // out only code that fills saveCheckList under a lock on the same list object.
                     Monitor.Enter(saveCheckList);
                     XmlDocument doc = new XmlDocument();                                    
                     // With no resolver, Load does not fetch external DTDs or entities that the
@@ -196,8 +200,8 @@ namespace velteNex.App_Code
                 case (int)Enumerations.FileTypes.Matches :
                 try
                 {
-                    // The lock is on saveViolationsList, which has to match whatever thread fills
-                    // it.
+                    // The file is guarded by historyLock; this lock is on saveViolationsList,
+                    // which has to match whatever thread fills it.
                     Monitor.Enter(saveViolationsList);
                     XmlDocument doc = new XmlDocument();                                    
                     doc.XmlResolver = null;
@@ -272,7 +276,8 @@ namespace velteNex.App_Code
                 case (int)Enumerations.FileTypes.Errors :
                 try
                 {
-                    // The lock is on saveErrorList, which has to match whatever thread fills it.
+                    // The file is guarded by historyLock; this lock is on saveErrorList, which has
+                    // to match whatever thread fills it.
                     Monitor.Enter(saveErrorList);
                     XmlDocument doc = new XmlDocument();                                    
                     doc.XmlResolver = null;
