@@ -53,6 +53,35 @@ namespace velteNex.Tests
             server.Stop();
         }
 
+        /// <summary>
+        /// A server that answers every request on its one connection with the body and keep-alive.
+        /// </summary>
+        private static int KeepAliveServer(string body)
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            new Thread(() =>
+            {
+                Socket client = server.AcceptSocket();
+                byte[] buffer = new byte[1024];
+                while (client.Receive(buffer) > 0)
+                    client.Send(Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nConnection: Keep-Alive\r\nContent-Length: " + body.Length + "\r\n\r\n" + body));
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)server.LocalEndpoint).Port;
+        }
+
+        [Fact]
+        public void WebRequest_KeepAliveReusesAConnectionOnlyForItsOwnPort()
+        {
+            int first = KeepAliveServer("first"), second = KeepAliveServer("second");
+            Alt_WebRequest request = Alt_WebRequest.Create(new System.Uri("http://127.0.0.1:" + first + "/"), null, true);
+            request.Timeout = 5000;
+            Assert.Equal("first", request.GetResponse().ReadBody());
+            request = Alt_WebRequest.Create(new System.Uri("http://127.0.0.1:" + second + "/"), request, true);
+            request.Timeout = 5000;
+            Assert.Equal("second", request.GetResponse().ReadBody());
+        }
+
         [Fact]
         public void PathHelpers_StripTheCodeBasePrefixAndFindFilesAndFolders()
         {
@@ -72,6 +101,16 @@ namespace velteNex.Tests
             Assert.True(text.IndexOf("first entry") < text.IndexOf("second entry"));
             Assert.Equal("The Error Log has been cleared.", Util.ClearFile(folder, "log.txt", out error));
             Assert.Equal("The Error Log does not exist.", Util.ClearFile(folder, "log.txt", out error));
+
+            Assert.Equal(@"\\server\share\dir\a.txt", Networking.GetUniversalName(@"\\server\share\dir\a.txt"));
+
+            // The library logs its own failures in the Data folder beside it.
+            string log = Path.Combine(Helpers.DataPath.Replace('\\', '/'), "Error_Log.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(log));
+            File.Delete(log);
+            File.WriteAllText(Path.Combine(folder, "file"), "");
+            Assert.False(Util.CreatePath(Path.Combine(folder, "file", "sub"), false));
+            Assert.True(File.Exists(log));
         }
 
         [Fact]

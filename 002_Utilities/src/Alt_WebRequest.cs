@@ -27,14 +27,15 @@ namespace Utilities
 
         /// <summary>
         /// Reuses AliveRequest only if keep-alive was requested, its last response allowed
-        /// keep-alive, its socket is still connected and the host matches. Only RequestUri changes,
-        /// so Headers, Method and Timeout carry over.
+        /// keep-alive, its socket is still connected and the host, port and scheme match. Only
+        /// RequestUri changes, so Headers, Method and Timeout carry over.
         /// </summary>
         public static Alt_WebRequest Create(Uri uri, Alt_WebRequest AliveRequest, bool bKeepAlive)
         {
             if (bKeepAlive && AliveRequest != null && AliveRequest.response != null &&
                 AliveRequest.response.KeepAlive &&
-                AliveRequest.response.socket.Connected && AliveRequest.RequestUri.Host == uri.Host)
+                AliveRequest.response.socket.Connected && AliveRequest.RequestUri.Host == uri.Host &&
+                AliveRequest.RequestUri.Port == uri.Port && AliveRequest.RequestUri.Scheme == uri.Scheme)
             {
                 AliveRequest.RequestUri = uri;
                 return AliveRequest;

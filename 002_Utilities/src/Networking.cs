@@ -155,7 +155,8 @@ namespace Utilities {
         }
 
         /// <summary>
-        /// translate path
+        /// translate path: a UNC path, or a drive letter mapped to a share, comes back as a UNC
+        /// file path
         /// </summary>
         /// <param name="sFilePath"></param>
         /// <returns></returns>
@@ -166,7 +167,7 @@ namespace Utilities {
 
             if (sFilePath.StartsWith("\\")) {
                 string s = new Uri(sFilePath).ToString();
-                return s;
+                return RebuildFilePath(s);
             }
             else {
                 string path_rc;
@@ -174,10 +175,11 @@ namespace Utilities {
                 // For "Z:\dir\a.txt" this gives "Z:". Backslashes and quotes are escaped so the
                 // value fits inside the quoted WQL literal.
                 string localName = sFilePath.Substring(0, 2).Replace("\\", "\\\\").Replace("'", "\\'");
-                ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT RemoteName FROM win32_NetworkConnection WHERE LocalName = '" + localName + "'");
+                using (ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT RemoteName FROM win32_NetworkConnection WHERE LocalName = '" + localName + "'"))
+                using (ManagementObjectCollection connections = mos.Get())
                 // The first mapped connection wins. Its remote share is joined to the rest of the
                 // path, e.g. "\\srv\share" + "\dir\a.txt".
-                foreach (ManagementObject mo in mos.Get()) {
+                foreach (ManagementObject mo in connections) {
                     path_rc = mo["RemoteName"] as string;
                     path_rc += sFilePath.Substring(2);
                     return RebuildFilePath(new Uri(path_rc).ToString());

@@ -5,7 +5,8 @@ using Microsoft.Win32;
 
 namespace Utilities {
     /// <summary>
-    /// Static helpers that each build one registry access rule into a new RegistrySecurity object.
+    /// Static helpers that each add one registry access rule to the access control of the key they
+    /// are given; the key must be open with the right to change permissions.
     /// </summary>
     public static class RegistryClass {
 
@@ -15,9 +16,9 @@ namespace Utilities {
         /// Lets the Everyone group create subkeys; ContainerInherit carries the rule down to child
         /// keys.
         /// </summary>
-        public static void GrantRegCreate() {
+        public static void GrantRegCreate(RegistryKey key) {
             string user = "Everyone";
-            RegistrySecurity rs = new RegistrySecurity();
+            RegistrySecurity rs = key.GetAccessControl();
             RegistryAccessRule rule
                                  = new RegistryAccessRule(user,
                                                           RegistryRights.CreateSubKey,
@@ -25,14 +26,15 @@ namespace Utilities {
                                                           PropagationFlags.None,
                                                           AccessControlType.Allow);
             rs.AddAccessRule(rule);
+            key.SetAccessControl(rs);
         }
 
         /// <summary>
         /// Lets the Users group read values, inherited by child keys.
         /// </summary>
-        public static void GrantRegQuery() {
+        public static void GrantRegQuery(RegistryKey key) {
             string user = "Users";
-            RegistrySecurity rs = new RegistrySecurity();
+            RegistrySecurity rs = key.GetAccessControl();
             RegistryAccessRule rule
                                  = new RegistryAccessRule(user,
                                                           RegistryRights.QueryValues,
@@ -40,15 +42,16 @@ namespace Utilities {
                                                           PropagationFlags.None,
                                                           AccessControlType.Allow);
             rs.AddAccessRule(rule);
+            key.SetAccessControl(rs);
         }
 
         /// <summary>
         /// ResetAccessRule replaces any existing rules for Everyone rather than adding to them.
         /// InheritOnly means the rule covers child keys but not the key it is set on.
         /// </summary>
-        public static void GrantRegFullControl() {
+        public static void GrantRegFullControl(RegistryKey key) {
             string user = "Everyone";
-            RegistrySecurity rs = new RegistrySecurity();
+            RegistrySecurity rs = key.GetAccessControl();
             RegistryAccessRule rule
                                  = new RegistryAccessRule(user,
                                                           RegistryRights.FullControl,
@@ -56,11 +59,12 @@ namespace Utilities {
                                                           PropagationFlags.InheritOnly,
                                                           AccessControlType.Allow);
             rs.ResetAccessRule(rule);
+            key.SetAccessControl(rs);
         }
 
-        public static void GrantRegRead() {
+        public static void GrantRegRead(RegistryKey key) {
             string user = Environment.UserDomainName + "\\" + Environment.UserName;
-            RegistrySecurity rs = new RegistrySecurity();
+            RegistrySecurity rs = key.GetAccessControl();
             RegistryAccessRule rule
                                 = new RegistryAccessRule(user,
                                                          RegistryRights.ExecuteKey,
@@ -68,6 +72,7 @@ namespace Utilities {
                                                          PropagationFlags.None,
                                                          AccessControlType.Allow);
             rs.AddAccessRule(rule);
+            key.SetAccessControl(rs);
         }
 
         #endregion

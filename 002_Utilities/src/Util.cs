@@ -496,20 +496,25 @@ namespace Utilities
             }
         }
         /// <summary>
-        /// Scans the top-level folders of every drive, skipping those whose attributes include
-        /// System. A match sets Exe_Path. The first exception, for example from a drive that is not
-        /// ready, ends the scan of all remaining drives and is logged and shown.
+        /// Scans the top-level folders of every ready drive, skipping those whose attributes
+        /// include System, and stops at the first match, which sets Exe_Path. Any other exception
+        /// ends the scan of all remaining drives and is logged and shown.
         /// </summary>
         public static void Find_File_Path(string strFileName_1)
         {
             try
             {
                 string m_App_Exists_Path = string.Empty;
+                foundPath = string.Empty;
 
                 System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
 
                 for (int z = 0; z < drives.Length; z++)
                 {
+                    // A drive that is not ready, such as an empty optical drive, has no folders.
+                    if (!drives[z].IsReady)
+                        continue;
+
                     System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(drives[z].ToString());
 
                     System.IO.DirectoryInfo[] dirs = di.GetDirectories();
@@ -521,6 +526,7 @@ namespace Utilities
                         if (!child.Attributes.ToString().Contains("System"))
                         {
                             Process_Directories(strFileName_1, child);
+                            m_App_Exists_Path = foundPath;
 
                             if (m_App_Exists_Path != "")
                             {
@@ -553,11 +559,15 @@ namespace Utilities
             try
             {
                 string m_App_Exists_Path = string.Empty;
+                foundPath = string.Empty;
 
                 allDrives = System.IO.DriveInfo.GetDrives();
 
                 for (x = 0; x < allDrives.Length; x++)
                 {
+                    if (!allDrives[x].IsReady)
+                        continue;
+
                     System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(allDrives[x].ToString());
 
                     System.IO.DirectoryInfo[] dirs = di.GetDirectories();
@@ -569,6 +579,7 @@ namespace Utilities
                         if (!child.Attributes.ToString().Contains("System"))
                         {
                             Process_Directories_SS(strFileName_1, child);
+                            m_App_Exists_Path = foundPath;
 
                             if (m_App_Exists_Path != "")
                             {
@@ -818,15 +829,16 @@ namespace Utilities
         }
 
         /// <summary>
-        /// CodeBase is a file URI, so this holds a value like "file:\C:\App\Data". ReadFile,
-        /// ClearFile and formatPathString strip that prefix.
+        /// The Data folder beside the library, where the catch blocks log: CodeBase is a file URI,
+        /// so its "file:" prefix is stripped here, as ReadFile and ClearFile do for their paths.
         /// </summary>
-        static string m_app_path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\Data";
+        static string m_app_path = formatPathString(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\Data");
 
         static string strErrorFile = "Error_Log.txt";
 
         /// <summary>
-        /// Set by both file searches and read by them as their stop flag.
+        /// Set by both file searches and read by them as their stop flag; each search starts it
+        /// empty.
         /// </summary>
         static string foundPath = string.Empty;
 
