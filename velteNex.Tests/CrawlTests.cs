@@ -102,6 +102,33 @@ namespace velteNex.Tests
         }
 
         [Fact]
+        public void SaveResults_ANewHistoryFileKeepsEveryPendingEntry()
+        {
+            SaveResults save = new SaveResults();
+            save.saveCheckList = new List<string> { "url 1", "url 2", "url 3" };
+            save.saveErrorList.AddRange(new[] { "error 1", "error 2" });
+            save.SaveUrl();
+            save.SaveErrors();
+
+            Assert.Equal(new[] { "url 1", "url 2", "url 3" }, data.OpenFile(Helpers.DataPath + @"\urlHistory.xml").Values);
+            Assert.Equal(new[] { "error 1", "error 2" }, data.OpenFile(Helpers.DataPath + @"\errorHistory.xml").Values);
+        }
+
+        [Fact]
+        public void SaveResults_AFailedSaveIsLoggedAndFreesItsList()
+        {
+            File.WriteAllText(Path.Combine(Helpers.DataPath.Replace('\\', '/'), "urlHistory.xml"), "<Url_Hits><Item ID=\"one\"><URL>x</URL></Item></Url_Hits>");
+            SaveResults save = new SaveResults();
+            save.saveCheckList = new List<string> { "url 1" };
+            Thread thread = new Thread(save.SaveUrl);
+            thread.Start();
+            thread.Join();
+
+            Assert.True(File.Exists(Path.Combine(Helpers.DataPath.Replace('\\', '/'), "Error_Log.txt")));
+            Assert.True(Monitor.TryEnter(save.saveCheckList, 1000));
+        }
+
+        [Fact]
         public void Crawl_RulesOfLevelsExclusionsExtensionsAndErrors()
         {
             List<SearchResult> results;
@@ -117,6 +144,9 @@ namespace velteNex.Tests
             data.AddData(Helpers.DataPath + @"\Exclusions.xml", "http://LOCALHOST/", out error);
             Fetch(site.Root + "index.html", 3, out results, out pollCount, out links, out errorMessage);
             Assert.Equal(new[] { site.Root + "a.html", site.Root + "folder/" }, links);
+
+            // A list entry with no scheme is fetched over http.
+            Assert.Equal(1, Fetch(site.Root.Substring(7) + "a.html", 1, out results, out pollCount, out links, out errorMessage));
 
             Assert.Equal(0, Fetch(site.Root + "missing.html", 3, out results, out pollCount, out links, out errorMessage));
             Assert.Contains("404", errorMessage);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using InjectionSecurity.App_Code;
 using KeyGenerator;
 using Register;
@@ -47,18 +48,26 @@ namespace velteNex.Tests
             {
                 site.Pages["/"] = new KeyValuePair<int, string>(200, "home");
                 site.Pages["/two"] = new KeyValuePair<int, string>(200, "two");
+                site.Pages["/www"] = new KeyValuePair<int, string>(200, "www");
                 SaveThroughAddDialog(new frmAdd(0), site.Root);
-                SaveThroughAddDialog(new frmAdd(0), site.Root + "two");
+                // An https address, and one with no scheme (http:// is assumed).
+                SaveThroughAddDialog(new frmAdd(0), "https" + site.Root.Substring(4) + "two");
+                SaveThroughAddDialog(new frmAdd(0), site.Root.Substring(7) + "www");
             }
             ListView.ListViewItemCollection items = ListOf(0);
-            Assert.Equal(2, items.Count);
+            Assert.Equal(3, items.Count);
             Assert.Equal("1", items[1].Text);
-            Assert.EndsWith("/two", items[1].SubItems[1].Text);
+            Assert.StartsWith("https://", items[1].SubItems[1].Text);
+            Assert.EndsWith("/www", items[2].SubItems[1].Text);
             Assert.True(Util_refresh());
+            // The first add made Settings.xml, which the main window's dropdown is kept in.
+            XmlDocument settings = new XmlDocument();
+            settings.Load(Helpers.ProgramPath + @"\Settings.xml");
+            Assert.Contains(items[0].SubItems[1].Text, settings.DocumentElement.InnerText);
 
             SaveThroughAddDialog(new frmAdd(2, items[0].Text, items[0].SubItems[1].Text), null);
             items = ListOf(0);
-            Assert.Equal(1, items.Count);
+            Assert.Equal(2, items.Count);
             Assert.Equal("0", items[0].Text);
             Assert.EndsWith("/two", items[0].SubItems[1].Text);
         }
@@ -108,11 +117,29 @@ namespace velteNex.Tests
         [Fact]
         public void LinkFinder_TakesDoubleQuotedHrefAndTextOfEachAnchor()
         {
-            List<LinkItem> links = LinkFinder.Find("<a href=\"one.html\"><b>One</b></a> <a href='two.html'>Two</a>");
+            List<LinkItem> links = LinkFinder.Find("<abbr>A</abbr> <a href=\"one.html\"><b>One</b></a> <a href='two.html'>Two</a>");
             Assert.Equal(2, links.Count);
             Assert.Equal("one.html", links[0].Href);
             Assert.Equal("One", links[0].Text);
             Assert.Null(links[1].Href);
+        }
+
+        [Fact]
+        public void Settings_ExtensionsRefuseAnEmptyEntryAndMakeTheDataFolder()
+        {
+            Crawler.SettingsForm dialog = new Crawler.SettingsForm();
+            dialog.Show();
+            Helpers.Find(dialog, "txtInclusion").Text = "  ";
+            List<string> boxes = Helpers.ClosingMessageBoxes(() => ((Button)Helpers.Find(dialog, "buttonAddExt")).PerformClick());
+            Assert.Equal(new[] { "Information" }, boxes);
+            Assert.Empty(new clsData().OpenFile(Helpers.DataPath + @"\Extensions.xml"));
+
+            // The first extension of a new installation makes the Data folder.
+            Directory.Delete(Helpers.DataPath.Replace('\\', '/'));
+            Helpers.Find(dialog, "txtInclusion").Text = "html";
+            ((Button)Helpers.Find(dialog, "buttonAddExt")).PerformClick();
+            Assert.Equal(new[] { ".html" }, new clsData().OpenFile(Helpers.DataPath + @"\Extensions.xml").Values);
+            dialog.Dispose();
         }
 
         [Fact]
@@ -168,7 +195,7 @@ namespace velteNex.Tests
             tabs.SelectedIndex = 1;
             ixviRioLib.Settings.SetValue(form);
 
-            // frmAdd's remove leaves an empty Item behind.
+            // frmAdd's remove takes the URL out of Settings.xml.
             string error;
             new clsData().RemoveData(Helpers.ProgramPath + @"\Settings.xml", "-1", "http://one/", out error);
             combo.Items.Clear();

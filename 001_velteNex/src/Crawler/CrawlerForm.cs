@@ -50,6 +50,7 @@ namespace Crawler
         private ImageList imageList2;
         private float nFreeMemory;
         private int nCPUUsage;
+        private Icon[] cpuIcons = new Icon[11];
         private System.ComponentModel.IContainer components;
         private StatusBar statusBar;
         private ToolBarButton toolBarButtonPause;
@@ -202,9 +203,10 @@ namespace Crawler
                     this.statusBarPanelCPU.Text = "CPU usage " + this.nCPUUsage.ToString() + "%";
                     // value / 10 picks one of the 11 images in imageListPercentage, for example
                     // 57% -> image 5 and 100% -> image 10. An out-of-range index is swallowed and
-                    // keeps the old icon.
-                    Icon icon = Icon.FromHandle(((Bitmap)this.imageListPercentage.Images[value / 10]).GetHicon());
-                    this.statusBarPanelCPU.Icon = icon;
+                    // keeps the old icon. Each icon's native handle is made once and kept.
+                    if (this.cpuIcons[value / 10] == null)
+                        this.cpuIcons[value / 10] = Icon.FromHandle(((Bitmap)this.imageListPercentage.Images[value / 10]).GetHicon());
+                    this.statusBarPanelCPU.Icon = this.cpuIcons[value / 10];
                 }
                 catch {
                 }
@@ -1722,8 +1724,8 @@ namespace Crawler
 
         /// <summary>
         /// Returns true for every state except not connected and busy modem. Offline also counts as
-        /// true. For modem, LAN, proxy and RAS the text goes only into connectStatus, so strMessage
-        /// stays empty.
+        /// true. For modem, LAN, proxy, busy modem and RAS, strMessage is the connection text with
+        /// the IP address and computer name, as the other overload gives it.
         /// </summary>
         private bool InternetGetConnectedStateString(out string strMessage)
         {
@@ -1780,6 +1782,8 @@ namespace Crawler
             catch
             {
             }
+            if (strMessage == "")
+                strMessage = connectStatus;
             return blnStatus;
         }
 
@@ -2089,7 +2093,8 @@ namespace Crawler
         private void menuItemPaste_Click(object sender, System.EventArgs e)
         {
             IDataObject data = Clipboard.GetDataObject();
-            if (data != null)
+            // An image or other data without text leaves the box as it is.
+            if (data != null && data.GetDataPresent("System.String"))
                 ddlWeb.SelectedText = data.GetData("System.String").ToString();
         }
 
@@ -2229,12 +2234,22 @@ namespace Crawler
 
             if (statusBool)
             {
-                Utilities.Alt_Uri u = new Utilities.Alt_Uri(this.ddlWeb.Text); ;
+                Utilities.Alt_Uri u;
 
-                if (ddlWeb.Text.Contains("http://"))
-                    u = new Utilities.Alt_Uri(this.ddlWeb.Text);
-                else
-                    u = new Utilities.Alt_Uri("http://" + this.ddlWeb.Text);
+                // A malformed address, such as the bare "http://" of an empty list, is told as
+                // the Crawl button tells it.
+                try
+                {
+                    if (ddlWeb.Text.Contains("://"))
+                        u = new Utilities.Alt_Uri(this.ddlWeb.Text);
+                    else
+                        u = new Utilities.Alt_Uri("http://" + this.ddlWeb.Text);
+                }
+                catch (UriFormatException ex)
+                {
+                    MessageBox.Show(ex.Message, "Information");
+                    return;
+                }
 
                 string str3 = Convert.ToString(u);
 
@@ -2244,6 +2259,7 @@ namespace Crawler
                 }
                 else
                 {
+                    connectivityStatus = "The Url " + str3 + " is invalid.";
                     MessageBox.Show(connectivityStatus, "An error has occurred.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -2274,7 +2290,8 @@ namespace Crawler
 
             pictureBoxSpider_2.Visible = true;
             pictureBoxSpider_2.Refresh();
-            // Re-enabled when the crawl ends, when it is stopped, or when a URL fails validation.
+            // Re-enabled when the crawl ends, when it is stopped, or when a URL fails validation or
+            // cannot be parsed.
             btnSearch.Enabled = false;
 
             // StartSearch reads the level from the combo text, so something must be selected.
@@ -2305,9 +2322,9 @@ namespace Crawler
                     //Single or Multiple parameter
                     if (rdoCurrentSite.Checked)
                     {
-                        u = new Alt_Uri(single_url);
-
-                        if (single_url.Contains("http://") && single_url.Length > "http://".Length)
+                        // Text without a scheme, such as www.site.com, is parsed with http://
+                        // added.
+                        if (single_url.Contains("://") && single_url.Length > "http://".Length)
                         {
                             u = new Alt_Uri(single_url);
                         }
@@ -2343,6 +2360,7 @@ namespace Crawler
                             {
                                 pictureBoxSpider_2.Visible = false;
                                 btnSearch.Enabled = true;
+                                host = "The Url " + str3 + " is invalid.";
                                 MessageBox.Show(host, "Information");
                             }
                         }
@@ -2369,9 +2387,7 @@ namespace Crawler
                             ddlWeb.SelectedIndex = i;
                             single_url = ddlWeb.Text;
 
-                            u = new Alt_Uri(single_url);
-
-                            if (single_url.Contains("http://"))
+                            if (single_url.Contains("://"))
                                 u = new Alt_Uri(single_url);
                             else
                                 u = new Alt_Uri("http://" + single_url);
@@ -2396,6 +2412,7 @@ namespace Crawler
                                     pictureBoxSpider_2.Visible = false;
                                     btnSearch.Enabled = true;
 
+                                    host = "The Url " + str3 + " is invalid.";
                                     MessageBox.Show(host, "Information");
                                 }
                             }
@@ -2429,6 +2446,8 @@ namespace Crawler
                                 Environment.NewLine + "and Add a valid URL to be crawled.";
                 MessageBox.Show(message, "Information");
                 pictureBoxSpider_2.Visible = false;
+                btnSearch.Enabled = true;
+                timerStop.Stop();
             }
         }
 
@@ -2516,8 +2535,9 @@ namespace Crawler
                         // -1 marks a queued link rather than a dropdown entry (see fetchCallback).
                         DelegateCaller(iItemIndx, url, level);
 
-                        // Removes the matching row so the Queue tab follows queueURLS.
-                        listViewQueued.FindItemWithText(url).Remove();
+                        // Removes the row of this very URL so the Queue tab follows queueURLS; a
+                        // prefix search could take a longer URL's row.
+                        listViewQueued.FindItemWithText(url, false, 0, false).Remove();
 
                         Monitor.Exit(listViewQueued);
                         Monitor.Exit(queueURLS);

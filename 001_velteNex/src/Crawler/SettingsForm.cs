@@ -500,6 +500,11 @@ namespace Crawler
             string sNewItem = string.Empty;
 
             sFullFileLocation = Util.formatPathString(m_app_path + @"\Extensions.xml");
+            if (txtInclusion.Text.Trim() == "")
+            {
+                MessageBox.Show("Please enter a page extension.", "Information");
+                return;
+            }
             sNewItem = PrepareItem(0, txtInclusion.Text);
 
             if (cData.AddData(sFullFileLocation, sNewItem, out sMessage))
@@ -533,6 +538,8 @@ namespace Crawler
                 else
                 {
                     txtInclusion.Text = checkedListInclusion.SelectedItem.ToString();
+                    // The entry being edited, whatever row is selected when Save is clicked.
+                    buttonEditExt.Tag = ItemKey(@"\Extensions.xml", checkedListInclusion.SelectedIndex);
                     buttonEditExt.Text = "&Save...";
                     buttonAddExt.Enabled = false;
                 }
@@ -545,11 +552,15 @@ namespace Crawler
                 string sNewItem = string.Empty;
 
                 sFullFileLocation = Util.formatPathString(m_app_path + @"\Extensions.xml");
+                if (txtInclusion.Text.Trim() == "")
+                {
+                    MessageBox.Show("Please enter a page extension.", "Information");
+                    return;
+                }
                 sNewItem = PrepareItem(0, txtInclusion.Text);
-                // The list position, passed as text, identifies the entry to replace. This relies
-                // on the list holding entries in the order they were read. If the update fails,
-                // the button stays in save mode.
-                if (cData.UpdateData(sFullFileLocation, Convert.ToString(checkedListInclusion.SelectedIndex), sNewItem, out sMessage))
+                // The ID kept by Edit identifies the entry to replace. If the update fails, the
+                // button stays in save mode.
+                if (cData.UpdateData(sFullFileLocation, Convert.ToString(buttonEditExt.Tag), sNewItem, out sMessage))
                 {
                     lblExtResult.Visible = true;
                     // The reload selects the first entry again, not the one just saved.
@@ -580,8 +591,8 @@ namespace Crawler
                     string sMessage = string.Empty;
                     string sFullFileLocation = Util.formatPathString(m_app_path + @"\Extensions.xml");
 
-                    // The entry is identified by both its list position and its displayed text.
-                    if (cData.RemoveData(sFullFileLocation, Convert.ToString(checkedListInclusion.SelectedIndex), checkedListInclusion.SelectedItem.ToString(), out sMessage))
+                    // The entry is identified by both its ID and its displayed text.
+                    if (cData.RemoveData(sFullFileLocation, ItemKey(@"\Extensions.xml", checkedListInclusion.SelectedIndex), checkedListInclusion.SelectedItem.ToString(), out sMessage))
                     {
                         lblExtResult.Visible = true;
                         this.LoadTabData(tabControlSettings.SelectedIndex);
@@ -743,6 +754,17 @@ namespace Crawler
         }
         #endregion
 
+        #region | ItemKey |
+        /// <summary>
+        /// The ID of the entry at a list position: LoadTabData lists a file's entries in file
+        /// order, and once an entry is deleted the IDs no longer follow the positions.
+        /// </summary>
+        private string ItemKey(string sFile, int index)
+        {
+            return new List<string>(new clsData().OpenFile(Util.formatPathString(m_app_path + sFile)).Keys)[index];
+        }
+        #endregion
+
         #region | PrepareItem |
         /// <summary>
         /// itemType 0 is a page extension; every other type is returned unchanged.
@@ -794,7 +816,7 @@ namespace Crawler
                         throw new UriFormatException();
                     }
 
-                    Alt_Uri myUri = new Alt_Uri(txtExclusions.Text);
+                    Alt_Uri myUri = new Alt_Uri(txtExclusions.Text.Contains("://") ? txtExclusions.Text : "http://" + txtExclusions.Text);
                     string sMyUri = Convert.ToString(myUri);
 
                     if (Web.Is_URL_Valid(sMyUri))
@@ -871,6 +893,7 @@ namespace Crawler
                 else
                 {
                     txtExclusions.Text = checkedListExclusions.SelectedItem.ToString();
+                    btnEditExclusion.Tag = ItemKey(@"\Exclusions.xml", checkedListExclusions.SelectedIndex);
                     btnEditExclusion.Text = "&Save...";
                     bntAddExcusuon.Enabled = false;
                 }
@@ -892,7 +915,7 @@ namespace Crawler
                         throw new UriFormatException();
                     }
 
-                    Alt_Uri myUri = new Alt_Uri(txtExclusions.Text);
+                    Alt_Uri myUri = new Alt_Uri(txtExclusions.Text.Contains("://") ? txtExclusions.Text : "http://" + txtExclusions.Text);
                     string sMyUri = Convert.ToString(myUri);
 
                     if (Web.Is_URL_Valid(sMyUri))
@@ -900,9 +923,9 @@ namespace Crawler
                     
                         // Type 1 leaves the text unchanged.
                         sNewItem = PrepareItem(1, txtExclusions.Text);
-                        // The selected list position names the entry to replace, as in the
-                        // extensions tab.
-                        if (cData.UpdateData(sFullFileLocation, Convert.ToString(checkedListExclusions.SelectedIndex), sNewItem, out sMessage))
+                        // The ID kept by Edit names the entry to replace, as in the extensions
+                        // tab.
+                        if (cData.UpdateData(sFullFileLocation, Convert.ToString(btnEditExclusion.Tag), sNewItem, out sMessage))
                         {
                             lblExcluded.Visible = true;
                             this.LoadTabData(tabControlSettings.SelectedIndex);
@@ -951,8 +974,8 @@ namespace Crawler
                     string sMessage = string.Empty;
                     string sFullFileLocation = Util.formatPathString(m_app_path + @"\Exclusions.xml");
 
-                    // The entry is identified by both its list position and its displayed text.
-                    if (cData.RemoveData(sFullFileLocation, Convert.ToString(checkedListExclusions.SelectedIndex), checkedListExclusions.SelectedItem.ToString(), out sMessage))
+                    // The entry is identified by both its ID and its displayed text.
+                    if (cData.RemoveData(sFullFileLocation, ItemKey(@"\Exclusions.xml", checkedListExclusions.SelectedIndex), checkedListExclusions.SelectedItem.ToString(), out sMessage))
                     {
                         lblExcluded.Visible = true;
                         this.LoadTabData(tabControlSettings.SelectedIndex);

@@ -99,8 +99,8 @@ namespace ixviRioLib
             }
             catch (XmlException)
             {
-                // frmAdd's first add writes a file with no root name when none exists yet; the
-                // next SetValue writes it anew.
+                // A Settings.xml that cannot be read counts as empty; the next SetValue writes it
+                // anew.
                 doc = new XmlDocument();
             }
             return doc;

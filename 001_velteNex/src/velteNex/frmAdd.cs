@@ -187,11 +187,9 @@ namespace velteNex
                             throw new System.UriFormatException();
                         }
 
-                        // Parses the raw text first so a malformed entry throws here before the
-                        // scheme is added.
-                        baseUri = new Alt_Uri(txtBoxAdd.Text);
-
-                        if (txtBoxAdd.Text.Contains(@"http://"))
+                        // Text without a scheme, such as www.site.com, is parsed with http://
+                        // added; a malformed entry throws here.
+                        if (txtBoxAdd.Text.Contains(@"://"))
                             baseUri = new Alt_Uri(txtBoxAdd.Text);
                         else
                             baseUri = new Alt_Uri(@"http://" + txtBoxAdd.Text);
@@ -215,9 +213,10 @@ namespace velteNex
                                     m_settings_path += @"\Settings.xml";
                                     m_settings_path = Util.formatPathString(m_settings_path);
 
-                                    // The result and strErrLog from this call are not checked, so
-                                    // a failed Settings.xml write still shows the success message.
+                                    // A failed Settings.xml write is told after the success message
+                                    // of the list file.
                                     bool blnOK = clsData.AddData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
+                                    if (!blnOK) strMsg += Environment.NewLine + strErrLog;
                                     
                                     // Tells other forms that the list changed and should be
                                     // reloaded.
@@ -250,6 +249,7 @@ namespace velteNex
                                     // Settings.xml is updated with the raw text box value, as
                                     // the list file is.
                                     bool blnOK = clsData.UpdateSettingsData(m_settings_path, itemText, txtBoxAdd.Text, out strErrLog);
+                                    if (!blnOK) strMsg += Environment.NewLine + strErrLog;
 
                                     Util.refresh = true;
 
@@ -269,9 +269,7 @@ namespace velteNex
                         {
                             errorLabel.Visible = true;
                             errorLabel.ForeColor = Color.Red;
-                            // strErrLog is still empty on this path, so the label becomes visible
-                            // but has no text.
-                            errorLabel.Text = strErrLog;
+                            errorLabel.Text = "The Url entered is invalid.";
                             this.Refresh();
                         }
                     }
@@ -300,6 +298,7 @@ namespace velteNex
                         // Uses the text box value, which cannot be edited in remove mode, so it is
                         // the entry's original text.
                         bool blnOK = clsData.RemoveData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
+                        if (!blnOK) strMsg += Environment.NewLine + strErrLog;
                 
                         Util.refresh = true;
 
@@ -699,9 +698,9 @@ namespace velteNex
                     }
                     catch (Exception ex)
                     {
-                        // Errors go to the log file, not to strError, which comes only from the
-                        // log write; a failed create can return false with an empty error.
+                        // The error goes to the log file and back to the caller in strError.
                         Util.WriteToFile(m_app_path, strErrorFile, ex.Message, out strError);
+                        strError = ex.Message;
                     }
                     finally
                     {
@@ -737,6 +736,7 @@ namespace velteNex
                     catch (Exception ex)
                     {
                         Util.WriteToFile(m_app_path, strErrorFile, ex.Message, out strError);
+                        strError = ex.Message;
                     }
                     finally
                     {
@@ -853,13 +853,13 @@ namespace velteNex
                             }
                         }
 
-                        is_already_updated = false;
+                        // Nothing matched when the entry was changed or removed since the list
+                        // was read; that is reported, not shown as an update.
+                        if (!is_already_updated) strError = "The entry was changed or removed since the list was opened.";
 
-                        // Saved even when nothing matched, so the call reports success without
-                        // having changed anything.
                         doc.Save(path_and_filename);
 
-                        blnOK = true;
+                        blnOK = is_already_updated;
                     }
                     catch (Exception ex)
                     {
@@ -926,12 +926,11 @@ namespace velteNex
                             }
                         }
 
-                        is_already_updated = false;
+                        if (!is_already_updated) strError = "The entry was changed or removed since the list was opened.";
 
                         doc.Save(path_and_filename);
 
-
-                        blnOK = true;
+                        blnOK = is_already_updated;
                     }
                     catch (Exception ex)
                     {
@@ -988,13 +987,9 @@ namespace velteNex
                                                 {
                                                     if (attri.Value == itemID)
                                                     {
-                                                        // RemoveAll clears the Item's attributes and
-                                                        // children but leaves an empty Item element in the
-                                                        // file.
-                                                        node2.RemoveAll();
-                                                        // The flag is set inside the attribute loop, which
-                                                        // then stops before it reads the attribute
-                                                        // collection that RemoveAll just emptied.
+                                                        // The whole Item leaves the file; the flag stops
+                                                        // every loop right after.
+                                                        node.RemoveChild(node2);
                                                         is_already_removed = true;
                                                     }
                                                 }
@@ -1058,7 +1053,7 @@ namespace velteNex
                                                 {
                                                     if (attri.Value == itemID)
                                                     {
-                                                        node2.RemoveAll();
+                                                        node.RemoveChild(node2);
                                                         is_already_removed = true;
                                                     }
                                                 }
@@ -1133,8 +1128,7 @@ namespace velteNex
                                 {
                                     foreach (XmlAttribute attri in node2.Attributes)
                                     {
-                                        // An emptied Item has no ID attribute, so it takes no
-                                        // number; Items A, (emptied), C become 0 and 1.
+                                        // After a removal, Items A, C become 0 and 1.
                                         if (attri.Name == "ID")
                                         {
                                             attri.Value = Convert.ToString(ctr);

@@ -16,8 +16,9 @@ namespace velteNex.App_Code
             List<LinkItem> list = new List<LinkItem>();
 
             // 1.
-            // Find all matches in file.
-            MatchCollection m1 = Regex.Matches(file, @"(<a.*?>.*?</a>)",
+            // Find all matches in file. \b ends the tag name, so tags such as <abbr> or
+            // <article> do not start a match.
+            MatchCollection m1 = Regex.Matches(file, @"(<a\b.*?>.*?</a>)",
                 RegexOptions.Singleline);
 
             // 2.

@@ -104,6 +104,10 @@ namespace velteNex.App_Code
                 else strError = "Unable to create file path.";
                 blnResult = false;
             }
+
+            // The Save methods run on threads of their own, so a failure to save is kept in the
+            // error log beside the history files (CreateNewFile has logged its own already).
+            if (strError != "") Util.WriteToFile(m_app_path, strErrorFile, strError, out strError);
         }
 
         /// <summary>
@@ -162,8 +166,9 @@ namespace velteNex.App_Code
                         }
                     }
                     
-                    // With an empty list, nothing is written and blnResult stays false.
-                    for (int j = 0; j < saveCheckList.Count; j++)
+                    // With an empty list, nothing is written and blnResult stays false. Each
+                    // entry leaves the list once it is saved.
+                    while (saveCheckList.Count > 0)
 	                {
 		                li_result ++;
                         // The file is reloaded and saved for each entry, so entries already
@@ -180,20 +185,23 @@ namespace velteNex.App_Code
                         XmlElement root_node = doc.CreateElement("Item");
                         root_node.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
                         XmlElement attribute = doc.CreateElement("URL");
-                        attribute.InnerText = saveCheckList[j].ToString();
+                        attribute.InnerText = saveCheckList[0].ToString();
                         doc.DocumentElement.AppendChild(root_node);
                         root_node.AppendChild(attribute);
                         doc.Save(path_and_filename);
+                        saveCheckList.RemoveAt(0);
                         blnResult = true;
                     }
-                    // The list is cleared only after every entry has been saved. If an exception
-                    // occurs first, the list keeps its entries.
+                    // If an exception occurs first, the list keeps only the entries not yet saved.
                     saveCheckList.Clear();
-                    Monitor.Exit(saveCheckList);
                 }
                 catch (System.Exception e)
                 {
                     strError = e.Message;                                        
+                }
+                finally
+                {
+                    Monitor.Exit(saveCheckList);
                 }
                     break;
                 
@@ -265,11 +273,14 @@ namespace velteNex.App_Code
                     blnResult = true;
                     // Unlike the other two lists, saveViolationsList and violationsURL are left as
                     // they are here. The caller must reset them before the next page.
-                    Monitor.Exit(saveViolationsList);
                 }
                 catch (System.Exception e)
                 {
                     strError = e.Message;                                        
+                }
+                finally
+                {
+                    Monitor.Exit(saveViolationsList);
                 }
                     break;
 
@@ -310,7 +321,7 @@ namespace velteNex.App_Code
                     }
                     // IDs continue from the last stored Item, one per message. With an empty list,
                     // nothing is written and the result is false.
-                    for (int j = 0; j < saveErrorList.Count; j++)
+                    while (saveErrorList.Count > 0)
 	                {
 		                li_result ++;
                         doc = new XmlDocument();
@@ -323,19 +334,23 @@ namespace velteNex.App_Code
                         XmlElement root_node = doc.CreateElement("Item");
                         root_node.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
                         XmlElement attribute = doc.CreateElement("Err");
-                        attribute.InnerText = saveErrorList[j].ToString();
+                        attribute.InnerText = saveErrorList[0].ToString();
                         doc.DocumentElement.AppendChild(root_node);
                         root_node.AppendChild(attribute);
                         doc.Save(path_and_filename);
+                        saveErrorList.RemoveAt(0);
                         blnResult = true;
                     }
-                    // The messages are removed only after all of them have been saved.
+                    // Each message is removed once it has been saved.
                     saveErrorList.Clear();
-                    Monitor.Exit(saveErrorList);
                 }
                 catch (System.Exception e)
                 {
                     strError = e.Message;                                        
+                }
+                finally
+                {
+                    Monitor.Exit(saveErrorList);
                 }
                     break;
             }
@@ -384,7 +399,8 @@ namespace velteNex.App_Code
                     blnResult = true;
 
                     // A single URL finishes here. Only a longer list needs the append pass, which
-                    // also clears the list.
+                    // also clears the list; the file is closed first so that it can load it.
+                    textWriter.Close();
                     if (saveCheckList.Count > 0)
                         blnResult = AppendData(path_and_filename, (int)Enumerations.FileTypes.Urls, out strError);						
                 }
@@ -473,7 +489,8 @@ namespace velteNex.App_Code
                     blnResult = true;
 
                     // Any remaining messages are numbered from 2 by AppendData, which also clears
-                    // the list.
+                    // the list; the file is closed first so that it can load it.
+                    textWriter.Close();
                     if (saveErrorList.Count > 0)
                         blnResult = AppendData(path_and_filename, (int)Enumerations.FileTypes.Errors, out strError);						
                 }

@@ -33,7 +33,9 @@ namespace velteNex.App_Code
             foreach (string ext in cData.OpenFile(m_app_path + @"\Extensions.xml").Values)
                 extensions.Add(ext.ToLower());
 
-            Uri pageUri = new Uri(url);
+            // A list entry may have no scheme, such as www.site.com: http:// is assumed, as the
+            // Crawl button's check does.
+            Uri pageUri = new Uri(url.Contains("://") ? url : "http://" + url);
             if (excludedHosts.Contains(pageUri.Host.ToLower()))
                 return 0;
 

@@ -170,6 +170,8 @@ namespace velteNex.App_Code
             GetElementNames(strFileName, out sPath, out sFile, out sElement, out sNodeVal);
 
             XmlTextWriter textWriter = null;
+            // The Data folder may not exist yet, as before the first list entry is saved.
+            Util.CreatePath(sPath, true);
             // A null encoding makes the writer emit UTF-8. The constructor sits outside the try,
             // so a failure to open the file reaches the caller instead of the log.
             textWriter = new XmlTextWriter(strFileName, null);
@@ -497,7 +499,7 @@ namespace velteNex.App_Code
                     break;
 
                 case "SETTINGS.XML":
-                    startElement = "";
+                    startElement = "Settings";
                     nodeVal = "CrawlerForm-ddlWeb";
                     break;
 
@@ -601,8 +603,8 @@ namespace velteNex.App_Code
 
 
         /// <summary>
-        /// This empties the Item whose ID and value both match. For settings, the value alone
-        /// selects the node to empty.
+        /// This removes the Item whose ID and value both match. For settings, the value alone
+        /// selects the node to remove. A missing file has nothing to remove and gives false.
         /// </summary>
         public bool RemoveData(string strFileName, string itemID, string strValue, out string strError)
         {
@@ -623,7 +625,8 @@ namespace velteNex.App_Code
             }
             else
             {
-                return CreateFile(strFileName, strValue);
+                strError = strFileName + " does not exist.";
+                return false;
             }
 
 
@@ -649,10 +652,9 @@ namespace velteNex.App_Code
                                     {
                                         if (childSettingNode.InnerText == strValue)  //'Value is used to locate the Setting Node-id.
                                         {
-                                            // RemoveAll empties the setting's child node, removing
-                                            // its children and attributes, but the node itself
-                                            // stays in the file.
-                                            childSettingNode.RemoveAll();
+                                            // The loop stops right after, so removing the node
+                                            // from the one being walked is safe.
+                                            settingNode.RemoveChild(childSettingNode);
                                             bItemFound = true;
                                         }
                                         if (bItemFound)
@@ -708,11 +710,9 @@ namespace velteNex.App_Code
                                                     {
                                                         if (childItemNode.InnerText == strValue)
                                                         {
-                                                            // RemoveAll strips the Item's children and its ID
-                                                            // attribute but keeps an empty Item element in the
-                                                            // file. Later ID scans find no ID on it and pass
-                                                            // over it.
-                                                            itemNode.RemoveAll();
+                                                            // The whole Item leaves the file; the loops stop
+                                                            // right after. The other IDs are kept as they are.
+                                                            mainNode.RemoveChild(itemNode);
                                                             bItemFound = true;
                                                         }
                                                         if (bItemFound)

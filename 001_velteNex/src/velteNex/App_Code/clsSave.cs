@@ -48,6 +48,7 @@ namespace velteNex.App_Code
                 // returns with no message.
                 if (dataList.Items.Count > 0)
                 {
+                    StreamWriter sw = null;
                     try
                     {
 
@@ -68,7 +69,7 @@ namespace velteNex.App_Code
                             FileStream fileStream = new FileStream(UserpickedPathToSaveTo, FileMode.OpenOrCreate, FileAccess.Write);
 
                             // Create a stream writer object from the file created above
-                            StreamWriter sw = new StreamWriter(fileStream);
+                            sw = new StreamWriter(fileStream);
 
                             // Ensure we start writing to the data file from the beginning
                             sw.Flush();
@@ -88,7 +89,7 @@ namespace velteNex.App_Code
                                 {
                                     // Throws if a row has fewer subitems than the list has
                                     // columns; the inner catch then shows the message and the file
-                                    // is left partly written.
+                                    // is left partly written, and closed by the finally below.
                                     sw.WriteLine(listViewItem.SubItems[col].Text);
                                 }
                                 sw.WriteLine(" ");
@@ -96,8 +97,8 @@ namespace velteNex.App_Code
 
                             // Clear and close the data file
                             sw.Flush();
-                            // Closing the writer also closes fileStream. An exception before this
-                            // line leaves the file handle open.
+                            // Closing the writer also closes fileStream; after an exception the
+                            // finally below closes it.
                             sw.Close();
 
                         }
@@ -105,6 +106,13 @@ namespace velteNex.App_Code
                     catch (Exception Exc)
                     {
                         MessageBox.Show(Exc.Message);
+                    }
+                    finally
+                    {
+                        if (sw != null)
+                        {
+                            sw.Close();
+                        }
                     }
 
                 }
