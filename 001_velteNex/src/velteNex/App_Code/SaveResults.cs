@@ -167,7 +167,8 @@ namespace velteNex.App_Code
                     }
                     
                     // With an empty list, nothing is written and blnResult stays false. Each
-                    // entry leaves the list once it is saved.
+                    // entry leaves the list once it is saved, so after an exception the list
+                    // keeps only the entries not yet saved.
                     while (saveCheckList.Count > 0)
 	                {
 		                li_result ++;
@@ -192,8 +193,6 @@ namespace velteNex.App_Code
                         saveCheckList.RemoveAt(0);
                         blnResult = true;
                     }
-                    // If an exception occurs first, the list keeps only the entries not yet saved.
-                    saveCheckList.Clear();
                 }
                 catch (System.Exception e)
                 {
@@ -320,7 +319,8 @@ namespace velteNex.App_Code
                         }
                     }
                     // IDs continue from the last stored Item, one per message. With an empty list,
-                    // nothing is written and the result is false.
+                    // nothing is written and the result is false. Each message leaves the list once
+                    // it is saved.
                     while (saveErrorList.Count > 0)
 	                {
 		                li_result ++;
@@ -341,8 +341,6 @@ namespace velteNex.App_Code
                         saveErrorList.RemoveAt(0);
                         blnResult = true;
                     }
-                    // Each message is removed once it has been saved.
-                    saveErrorList.Clear();
                 }
                 catch (System.Exception e)
                 {
