@@ -29,8 +29,8 @@ namespace Crawler
         private string strValue = "Validate";
         private int daysRemaining = 0;
         private velteNex.App_Code.WebFetch WF;
-        private Thread trd_0;
-        private Register.frmSplash splsh;
+        private Thread splashThread;
+        private Register.frmSplash splash;
         private PerformanceCounter cpuCounter;
         private PerformanceCounter ramCounter;
         private Queue queueURLS;
@@ -297,10 +297,10 @@ namespace Crawler
 
             // The splash runs ShowDialog on a separate thread so the constructor can go on.
             // IsBackground stops it from keeping the process alive.
-            this.trd_0 = new Thread(new ThreadStart(SplashScreen));
-            this.trd_0.IsBackground = true;
-            this.trd_0.Name = "Splash";
-            trd_0.Start();
+            this.splashThread = new Thread(new ThreadStart(SplashScreen));
+            this.splashThread.IsBackground = true;
+            this.splashThread.Name = "Splash";
+            splashThread.Start();
             // Blocks this thread in a counting loop, then aborts the splash thread.
             DelayStart();
 
@@ -318,8 +318,8 @@ namespace Crawler
                 {
                     // Aborting can throw if the thread has already finished. The empty catch lets
                     // start-up go on either way.
-                    if (this.trd_0.IsAlive)
-                        this.trd_0.Abort();
+                    if (this.splashThread.IsAlive)
+                        this.splashThread.Abort();
                 }
                 catch
                 {
@@ -347,8 +347,8 @@ namespace Crawler
                     {                        
                         try
                         {
-                            if (this.trd_0.IsAlive)
-                                this.trd_0.Abort();
+                            if (this.splashThread.IsAlive)
+                                this.splashThread.Abort();
                         }
                         catch
                         {
@@ -365,8 +365,8 @@ namespace Crawler
                     {
                         try
                         {
-                            if (this.trd_0.IsAlive)
-                                this.trd_0.Abort();
+                            if (this.splashThread.IsAlive)
+                                this.splashThread.Abort();
                         }
                         catch
                         {
@@ -381,8 +381,8 @@ namespace Crawler
                 {
                     try
                     {
-                        if (this.trd_0.IsAlive)
-                            this.trd_0.Abort();
+                        if (this.splashThread.IsAlive)
+                            this.splashThread.Abort();
                     }
                     catch
                     {
@@ -396,8 +396,8 @@ namespace Crawler
                 {
                     try
                     {
-                        if (this.trd_0.IsAlive)
-                            this.trd_0.Abort();
+                        if (this.splashThread.IsAlive)
+                            this.splashThread.Abort();
                     }
                     catch
                     {
@@ -1708,8 +1708,8 @@ namespace Crawler
                     return "Internet connection is currently configured";
 
                 string sHostName = Dns.GetHostName();
-                IPHostEntry iphe = Dns.GetHostByName(sHostName);
-                IPAddress[] addresses = iphe.AddressList;
+                IPHostEntry hostEntry = Dns.GetHostByName(sHostName);
+                IPAddress[] addresses = hostEntry.AddressList;
                 // Uses the first address of the local host. An empty list throws, and the catch
                 // then returns only the connection text.
                 connectStatus += "  --  IP Address: " + addresses[0].ToString() +
@@ -1775,9 +1775,9 @@ namespace Crawler
                     blnStatus = true;
                 }
 
-                IPHostEntry iphe = Dns.Resolve(Dns.GetHostName());
-                connectStatus += "  --  IP Address: " + iphe.AddressList[0].ToString() +
-                    "  --  Computer Name:  " + iphe.HostName.ToString();
+                IPHostEntry hostEntry = Dns.Resolve(Dns.GetHostName());
+                connectStatus += "  --  IP Address: " + hostEntry.AddressList[0].ToString() +
+                    "  --  Computer Name:  " + hostEntry.HostName;
             }
             catch
             {
@@ -1860,15 +1860,10 @@ namespace Crawler
             // comma, which is the whole text when there is no comma.
             if (InternetGetConnectedStateString(out strLocalMessage))
             {
-                string[] strTemp;
-                char[] ckDelimiter;
-
-                strTemp = new String[1];
-                ckDelimiter = new Char[] { ',' };
-                strTemp = strLocalMessage.Split(ckDelimiter);
+                string[] strTemp = strLocalMessage.Split(',');
 
                 statusBarPanelInfo.Text = strLocalMessage;
-                strMessage = strTemp[0].ToString();
+                strMessage = strTemp[0];
                 blnStatus = true;
             }
             else
@@ -2067,9 +2062,8 @@ namespace Crawler
                 textBoxErrorDescription.Text = itemError.SubItems[1].Text;
 
             }
-            catch (Exception x)
+            catch (Exception)
             {
-                string y = x.Message;
             }
         }
 
@@ -2251,15 +2245,15 @@ namespace Crawler
                     return;
                 }
 
-                string str3 = Convert.ToString(u);
+                string url = Convert.ToString(u);
 
-                if (Utilities.Web.Is_URL_Valid(str3))
+                if (Utilities.Web.Is_URL_Valid(url))
                 {
-                    velteNex.App_Code.clsAction.BrowseToSite(str3);
+                    velteNex.App_Code.clsAction.BrowseToSite(url);
                 }
                 else
                 {
-                    connectivityStatus = "The Url " + str3 + " is invalid.";
+                    connectivityStatus = "The Url " + url + " is invalid.";
                     MessageBox.Show(connectivityStatus, "An error has occurred.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -2317,7 +2311,7 @@ namespace Crawler
                 {
                     Alt_Uri u;
                     string host = string.Empty;
-                    string str3;
+                    string url;
 
                     //Single or Multiple parameter
                     if (rdoCurrentSite.Checked)
@@ -2347,8 +2341,8 @@ namespace Crawler
 
                         if (u != null)
                         {
-                            str3 = Convert.ToString(u);
-                            if (Utilities.Web.Is_URL_Valid(str3))
+                            url = Convert.ToString(u);
+                            if (Utilities.Web.Is_URL_Valid(url))
                             {
                                 ResetButtons(0);
 
@@ -2360,7 +2354,7 @@ namespace Crawler
                             {
                                 pictureBoxSpider_2.Visible = false;
                                 btnSearch.Enabled = true;
-                                host = "The Url " + str3 + " is invalid.";
+                                host = "The Url " + url + " is invalid.";
                                 MessageBox.Show(host, "Information");
                             }
                         }
@@ -2378,7 +2372,7 @@ namespace Crawler
                     }
                     else
                     {
-                        str3 = string.Empty;
+                        url = string.Empty;
 
                         // Selecting each index puts that entry in ddlWeb.Text, which
                         // StartSearch(true) then reads as the site to crawl.
@@ -2395,8 +2389,8 @@ namespace Crawler
 
                             if (u != null)
                             {
-                                str3 = Convert.ToString(u);
-                                if (Utilities.Web.Is_URL_Valid(str3))
+                                url = Convert.ToString(u);
+                                if (Utilities.Web.Is_URL_Valid(url))
                                 {
                                     ResetButtons(0);
                                     mnuResume.Enabled = true;
@@ -2412,7 +2406,7 @@ namespace Crawler
                                     pictureBoxSpider_2.Visible = false;
                                     btnSearch.Enabled = true;
 
-                                    host = "The Url " + str3 + " is invalid.";
+                                    host = "The Url " + url + " is invalid.";
                                     MessageBox.Show(host, "Information");
                                 }
                             }
@@ -2438,9 +2432,9 @@ namespace Crawler
                     MessageBox.Show(connectStatusMessage, "Information");
                 }
             }
-            catch (UriFormatException u)
+            catch (UriFormatException ex)
             {
-                string message = u.Message;
+                string message = ex.Message;
                 message = message + Environment.NewLine + Environment.NewLine +
                                 "Please select File | Open | Spiders\' Optimization List" +
                                 Environment.NewLine + "and Add a valid URL to be crawled.";
@@ -2589,7 +2583,6 @@ namespace Crawler
                 AsyncCallback callback = new AsyncCallback(this.fetchCallback);
                 resultsList = new List<SearchResult>();
                 List<String> alist = new List<string>();
-                int count_ = level;
                 int pollCount = 0;
 
                 // Must be incremented before BeginInvoke so the callback's endCount can never
@@ -2598,7 +2591,7 @@ namespace Crawler
 
                 // Runs WebFetch.FetchPageContent asynchronously on a thread-pool thread.
                 // fetchCallback is called when it finishes, and results are collected there.
-                IAsyncResult ar = fpc.BeginInvoke(iItemIndx, url, count_, out resultsList, out pollCount, out alist, out errorMessage, callback, null);
+                fpc.BeginInvoke(iItemIndx, url, level, out resultsList, out pollCount, out alist, out errorMessage, callback, null);
             }
         }
 
@@ -2611,7 +2604,7 @@ namespace Crawler
                 string item_id = "";
                 string strErr = string.Empty;
 
-                IAsyncResult gsarhack;
+                IAsyncResult invokeResult;
                 // fetchCallback is first entered on the thread-pool thread that ran
                 // FetchPageContent. It re-posts itself to the UI thread and returns. The EndInvoke
                 // here blocks that worker until the UI-thread pass has run. Everything below this
@@ -2620,8 +2613,8 @@ namespace Crawler
                 {
 
                     AsyncCallback callBack = new AsyncCallback(this.fetchCallback);
-                    gsarhack = this.BeginInvoke(callBack, new object[] { ar });
-                    this.EndInvoke(gsarhack);
+                    invokeResult = this.BeginInvoke(callBack, new object[] { ar });
+                    this.EndInvoke(invokeResult);
                     return;
                 }
 
@@ -2631,7 +2624,7 @@ namespace Crawler
                 // The out values passed to BeginInvoke are ignored. The real results list, level,
                 // discovered links and error text arrive only here, through EndInvoke on the same
                 // delegate. this.resultsList is replaced by the fetched list.
-                int iAmt = caller.EndInvoke(out this.resultsList, out pollCount, out list, out strErr, ar);
+                caller.EndInvoke(out this.resultsList, out pollCount, out list, out strErr, ar);
                 // Paired with Util.startCount++ in DelegateCaller. The crawl counts as finished
                 // only when every started fetch has reached this line and the queue is empty (see
                 // the check further down).
@@ -2663,9 +2656,9 @@ namespace Crawler
                         {
                             // A URL is listed once per callback. The same URL from a different
                             // callback gets another row.
-                            if (!items.Contains(resultsList[i].m_url.ToString()))
+                            if (!items.Contains(resultsList[i].m_url))
                             {
-                                item_id = resultsList[i].m_item_id.ToString();
+                                item_id = resultsList[i].m_item_id;
                                 ListViewItem item;
                                 // ProcessQueue passes -1 as the item index, so "-1" marks a page
                                 // reached from the link queue. Any other value is a dropdown
@@ -2677,9 +2670,9 @@ namespace Crawler
 
                                 item.SubItems.Add("Level " + Convert.ToString(pollCount));
                                 item.SubItems.Add("Phrases identified at site -->");
-                                item.SubItems.Add(resultsList[i].m_url.ToString());
+                                item.SubItems.Add(resultsList[i].m_url);
                                 this.listViewThreads.Items.Add(item);
-                                items.Add(resultsList[i].m_url.ToString());
+                                items.Add(resultsList[i].m_url);
                             }
                         }
 
@@ -2701,11 +2694,11 @@ namespace Crawler
                         {
                             // All phrases from this callback are saved under the first result's
                             // URL.
-                            saveList.violationsURL = resultsList[0].m_url.ToString();
+                            saveList.violationsURL = resultsList[0].m_url;
 
                             for (int i = 0; i < resultsList.Count; i++)
                             {
-                                saveList.saveViolationsList.Add(resultsList[i].m_phrase.ToString());
+                                saveList.saveViolationsList.Add(resultsList[i].m_phrase);
                             }
 
 
@@ -2722,7 +2715,7 @@ namespace Crawler
                         TreeNode tNode1 = new TreeNode();
                         tNode1.Text = "Web site location of match";
                         TreeNode tNode2 = new TreeNode();
-                        tNode2.Text = resultsList[0].m_url.ToString();
+                        tNode2.Text = resultsList[0].m_url;
 
                         tNode1.Nodes.Add(tNode2);
 
@@ -2734,7 +2727,7 @@ namespace Crawler
                         for (int i = 0; i < resultsList.Count; i++)
                         {
                             TreeNode tNode4 = new TreeNode();
-                            tNode4.Text = resultsList[i].m_phrase.ToString();
+                            tNode4.Text = resultsList[i].m_phrase;
                             tNode3.Nodes.Add(tNode4);
                         }
 
@@ -2758,9 +2751,9 @@ namespace Crawler
                     {
                         for (int i = 0; i < list.Count; i++)
                         {
-                            this.queueURLS.Enqueue(list[i].ToString());
+                            this.queueURLS.Enqueue(list[i]);
 
-                            ListViewItem item = new ListViewItem(list[i].ToString());
+                            ListViewItem item = new ListViewItem(list[i]);
                             this.listViewQueued.Items.Add(item);
                         }
 
@@ -2881,7 +2874,7 @@ namespace Crawler
                     else
                     {
                         ListViewItem item = new ListViewItem(DateTime.Today.ToLongDateString());
-                        item.SubItems.Add(ex.Message.ToString());
+                        item.SubItems.Add(ex.Message);
                         this.listViewErrors.Items.Add(item);
                         Util.errCount++;
                         this.statusBarPanelErrors.Text = Util.errCount.ToString() + " Errors";
@@ -2924,7 +2917,7 @@ namespace Crawler
         /// </summary>
         private void ResetButtons(int val)
         {
-            if (val == (int)0)
+            if (val == 0)
             {
                 toolBarButtonContinue.Enabled = false;
                 toolBarButtonPause.Enabled = true;
@@ -2932,7 +2925,7 @@ namespace Crawler
                 toolBarButtonDeleteAll.Enabled = false;
                 toolBarButtonSettings.Enabled = false;
             }
-            else if (val == (int)1)
+            else if (val == 1)
             {
                 toolBarButtonContinue.Enabled = true;
                 toolBarButtonPause.Enabled = false;
@@ -2940,7 +2933,7 @@ namespace Crawler
                 toolBarButtonDeleteAll.Enabled = false;
                 toolBarButtonSettings.Enabled = false;
             }
-            else if (val == (int)2)
+            else if (val == 2)
             {
                 toolBarButtonContinue.Enabled = false;
                 toolBarButtonPause.Enabled = true;
@@ -2948,7 +2941,7 @@ namespace Crawler
                 toolBarButtonDeleteAll.Enabled = false;
                 toolBarButtonSettings.Enabled = false;
             }
-            else if (val == (int)3)
+            else if (val == 3)
             {
                 toolBarButtonContinue.Enabled = false;
                 toolBarButtonPause.Enabled = false;
@@ -3118,8 +3111,8 @@ namespace Crawler
                     status = false;
                     try
                     {
-                        if (this.trd_0.IsAlive)
-                            this.trd_0.Abort();
+                        if (this.splashThread.IsAlive)
+                            this.splashThread.Abort();
                     }
                     catch
                     {
@@ -3139,8 +3132,8 @@ namespace Crawler
 
                             try
                             {
-                                if (this.trd_0.IsAlive)
-                                    this.trd_0.Abort();
+                                if (this.splashThread.IsAlive)
+                                    this.splashThread.Abort();
                             }
                             catch
                             {
@@ -3162,8 +3155,8 @@ namespace Crawler
 
                     try
                     {
-                        if (this.trd_0.IsAlive)
-                            this.trd_0.Abort();
+                        if (this.splashThread.IsAlive)
+                            this.splashThread.Abort();
                     }
                     catch
                     {
@@ -3183,8 +3176,8 @@ namespace Crawler
 
         private void SplashScreen()
         {
-            splsh = new frmSplash();
-            splsh.ShowDialog();
+            splash = new frmSplash();
+            splash.ShowDialog();
         }
 
         /// <summary>
@@ -3201,8 +3194,8 @@ namespace Crawler
 
             try
             {
-                if (this.trd_0.IsAlive)
-                    this.trd_0.Abort();
+                if (this.splashThread.IsAlive)
+                    this.splashThread.Abort();
             }
             catch
             {
