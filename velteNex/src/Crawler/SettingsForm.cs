@@ -34,7 +34,7 @@ namespace Crawler
         private System.Windows.Forms.TextBox txtExclusions;
         private System.Windows.Forms.CheckedListBox checkedListExclusions;
         private System.Windows.Forms.Label lblExclusions;
-        private System.Windows.Forms.Button bntAddExcusuon;
+        private System.Windows.Forms.Button btnAddExclusion;
         private System.Windows.Forms.Button btnEditExclusion;
         private System.Windows.Forms.Button btnDeleteExclusions;
         private System.Windows.Forms.TrackBar trackBarperformance;
@@ -97,7 +97,7 @@ namespace Crawler
             this.txtExclusions = new System.Windows.Forms.TextBox();
             this.checkedListExclusions = new System.Windows.Forms.CheckedListBox();
             this.lblExclusions = new System.Windows.Forms.Label();
-            this.bntAddExcusuon = new System.Windows.Forms.Button();
+            this.btnAddExclusion = new System.Windows.Forms.Button();
             this.btnEditExclusion = new System.Windows.Forms.Button();
             this.btnDeleteExclusions = new System.Windows.Forms.Button();
             this.tabPagePerformance = new System.Windows.Forms.TabPage();
@@ -227,7 +227,7 @@ namespace Crawler
             this.tabPageExclusions.Controls.Add(this.txtExclusions);
             this.tabPageExclusions.Controls.Add(this.checkedListExclusions);
             this.tabPageExclusions.Controls.Add(this.lblExclusions);
-            this.tabPageExclusions.Controls.Add(this.bntAddExcusuon);
+            this.tabPageExclusions.Controls.Add(this.btnAddExclusion);
             this.tabPageExclusions.Controls.Add(this.btnEditExclusion);
             this.tabPageExclusions.Controls.Add(this.btnDeleteExclusions);
             this.tabPageExclusions.Location = new System.Drawing.Point(4, 22);
@@ -275,15 +275,15 @@ namespace Crawler
             this.lblExclusions.TabIndex = 14;
             this.lblExclusions.Text = "Excluded Web Sites -- Off limits to the Spider";
             // 
-            // bntAddExcusuon
+            // btnAddExclusion
             // 
-            this.bntAddExcusuon.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.bntAddExcusuon.Location = new System.Drawing.Point(23, 215);
-            this.bntAddExcusuon.Name = "bntAddExcusuon";
-            this.bntAddExcusuon.Size = new System.Drawing.Size(75, 22);
-            this.bntAddExcusuon.TabIndex = 11;
-            this.bntAddExcusuon.Text = "&Add...";
-            this.bntAddExcusuon.Click += new System.EventHandler(this.bntAddExcusuon_Click);
+            this.btnAddExclusion.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnAddExclusion.Location = new System.Drawing.Point(23, 215);
+            this.btnAddExclusion.Name = "btnAddExclusion";
+            this.btnAddExclusion.Size = new System.Drawing.Size(75, 22);
+            this.btnAddExclusion.TabIndex = 11;
+            this.btnAddExclusion.Text = "&Add...";
+            this.btnAddExclusion.Click += new System.EventHandler(this.btnAddExclusion_Click);
             // 
             // btnEditExclusion
             // 
@@ -795,8 +795,8 @@ namespace Crawler
         }
         #endregion
 
-        #region | bntAddExcusuon_Click |
-        private void bntAddExcusuon_Click(object sender, EventArgs e)
+        #region | btnAddExclusion_Click |
+        private void btnAddExclusion_Click(object sender, EventArgs e)
         {
             clsData cData = new clsData();
             string sFullFileLocation = string.Empty;
@@ -895,7 +895,7 @@ namespace Crawler
                     txtExclusions.Text = checkedListExclusions.SelectedItem.ToString();
                     btnEditExclusion.Tag = ItemKey(@"\Exclusions.xml", checkedListExclusions.SelectedIndex);
                     btnEditExclusion.Text = "&Save...";
-                    bntAddExcusuon.Enabled = false;
+                    btnAddExclusion.Enabled = false;
                 }
             }
             else
@@ -930,7 +930,7 @@ namespace Crawler
                             lblExcluded.Visible = true;
                             this.LoadTabData(tabControlSettings.SelectedIndex);
                             btnEditExclusion.Text = "&Edit...";
-                            bntAddExcusuon.Enabled = true;
+                            btnAddExclusion.Enabled = true;
                         }
                         else
                         {
@@ -980,7 +980,7 @@ namespace Crawler
                         lblExcluded.Visible = true;
                         this.LoadTabData(tabControlSettings.SelectedIndex);
                         btnEditExclusion.Text = "&Edit...";
-                        bntAddExcusuon.Enabled = true;
+                        btnAddExclusion.Enabled = true;
 
                     }
                     else
