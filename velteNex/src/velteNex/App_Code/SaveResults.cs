@@ -135,29 +135,26 @@ namespace velteNex.App_Code
                     doc.XmlResolver = null;
                     doc.Load(path_and_filename);
                     // Update sequence number
-                    foreach (Object a in doc.ChildNodes)
+                    foreach (XmlNode mainNode in doc.ChildNodes)
                     {
-                        XmlNode wContent = (XmlNode)a;
-                        if (wContent.NodeType == XmlNodeType.Element)
+                        if (mainNode.NodeType == XmlNodeType.Element)
                         {
-                            foreach (Object b in wContent)
+                            foreach (XmlNode itemNode in mainNode)
                             {
-                                XmlNode attribute_node = (XmlNode)b;
-                                if (attribute_node.Name == "Item")
+                                if (itemNode.Name == "Item")
                                 {
-                                    if (attribute_node.Attributes != null)
+                                    if (itemNode.Attributes != null)
                                     {
-                                        foreach (Object i in attribute_node.Attributes)
+                                        foreach (XmlAttribute attribItem in itemNode.Attributes)
                                         {
-                                            XmlAttribute att = (XmlAttribute)i;
-                                            if (att.Name == "ID")
+                                            if (attribItem.Name == "ID")
                                             {
                                                 // Each ID found overwrites the previous one, so the
                                                 // number kept is the ID of the last Item in document
                                                 // order, not the largest. For example, if the items
                                                 // are 1 to 5, li_result is 5 and the next entries
                                                 // get 6, 7 and so on.
-                                                li_result = Int32.Parse(att.Value);
+                                                li_result = Int32.Parse(attribItem.Value);
                                             }
                                         }
                                     }
@@ -180,15 +177,15 @@ namespace velteNex.App_Code
 
                         // A new "Modified @" comment goes before the root element on every save,
                         // so one comment builds up per entry.
-                        XmlComment quote = doc.CreateComment("Modified @ " + DateTime.Now.ToString());
+                        XmlComment newComment = doc.CreateComment("Modified @ " + DateTime.Now.ToString());
                         XmlElement root = doc.DocumentElement;
-                        doc.InsertBefore(quote, root);
-                        XmlElement root_node = doc.CreateElement("Item");
-                        root_node.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
-                        XmlElement attribute = doc.CreateElement("URL");
-                        attribute.InnerText = saveCheckList[0].ToString();
-                        doc.DocumentElement.AppendChild(root_node);
-                        root_node.AppendChild(attribute);
+                        doc.InsertBefore(newComment, root);
+                        XmlElement newNode = doc.CreateElement("Item");
+                        newNode.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
+                        XmlElement newNodeItem = doc.CreateElement("URL");
+                        newNodeItem.InnerText = saveCheckList[0];
+                        doc.DocumentElement.AppendChild(newNode);
+                        newNode.AppendChild(newNodeItem);
                         doc.Save(path_and_filename);
                         saveCheckList.RemoveAt(0);
                         blnResult = true;
@@ -214,24 +211,21 @@ namespace velteNex.App_Code
                     doc.XmlResolver = null;
                     doc.Load(path_and_filename);
                     // Update sequence number
-                    foreach (Object a in doc.ChildNodes)
+                    foreach (XmlNode mainNode in doc.ChildNodes)
                     {
-                        XmlNode wContent = (XmlNode)a;
-                        if (wContent.NodeType == XmlNodeType.Element)
+                        if (mainNode.NodeType == XmlNodeType.Element)
                         {
-                            foreach (Object b in wContent)
+                            foreach (XmlNode itemNode in mainNode)
                             {
-                                XmlNode attribute_node = (XmlNode)b;
-                                if (attribute_node.Name == "Item")
+                                if (itemNode.Name == "Item")
                                 {
-                                    if (attribute_node.Attributes != null)
+                                    if (itemNode.Attributes != null)
                                     {
-                                        foreach (Object i in attribute_node.Attributes)
+                                        foreach (XmlAttribute attribItem in itemNode.Attributes)
                                         {
-                                            XmlAttribute att = (XmlAttribute)i;
-                                            if (att.Name == "ID")
+                                            if (attribItem.Name == "ID")
                                             {
-                                                li_result = Int32.Parse(att.Value);
+                                                li_result = Int32.Parse(attribItem.Value);
                                             }
                                         }
                                     }
@@ -246,11 +240,11 @@ namespace velteNex.App_Code
                     doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(path_and_filename);
-                    XmlComment quote_data = doc.CreateComment("Modified @ " + DateTime.Now.ToString());
-                    XmlElement root_data = doc.DocumentElement;
-                    doc.InsertBefore(quote_data, root_data);
-                    XmlElement root_node_data = doc.CreateElement("Item");
-                    root_node_data.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
+                    XmlComment newComment = doc.CreateComment("Modified @ " + DateTime.Now.ToString());
+                    XmlElement root = doc.DocumentElement;
+                    doc.InsertBefore(newComment, root);
+                    XmlElement newNode = doc.CreateElement("Item");
+                    newNode.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
                     XmlElement URL_Location = doc.CreateElement("URL_Location");
                     URL_Location.Attributes.Append(doc.CreateAttribute("URL")).InnerText = violationsURL;
                     XmlElement Phrases_Found = doc.CreateElement("Phrases_Found");
@@ -261,12 +255,12 @@ namespace velteNex.App_Code
 		                // Phrase_0, Phrase_1. Each Item therefore has its own numbering starting
 		                // from 0.
 		                Phrase = doc.CreateElement("Phrase_" + j.ToString());
-                        Phrase.InnerText = saveViolationsList[j].ToString();
+                        Phrase.InnerText = saveViolationsList[j];
                         Phrases_Found.AppendChild(Phrase);
 	                }
                     
-                    doc.DocumentElement.AppendChild(root_node_data);
-                    root_node_data.AppendChild(URL_Location);
+                    doc.DocumentElement.AppendChild(newNode);
+                    newNode.AppendChild(URL_Location);
                     URL_Location.AppendChild(Phrases_Found);
                     doc.Save(path_and_filename);
                     blnResult = true;
@@ -293,24 +287,21 @@ namespace velteNex.App_Code
                     doc.XmlResolver = null;
                     doc.Load(path_and_filename);
                     // Update sequence number
-                    foreach (Object a in doc.ChildNodes)
+                    foreach (XmlNode mainNode in doc.ChildNodes)
                     {
-                        XmlNode wContent = (XmlNode)a;
-                        if (wContent.NodeType == XmlNodeType.Element)
+                        if (mainNode.NodeType == XmlNodeType.Element)
                         {
-                            foreach (Object b in wContent)
+                            foreach (XmlNode itemNode in mainNode)
                             {
-                                XmlNode attribute_node = (XmlNode)b;
-                                if (attribute_node.Name == "Item")
+                                if (itemNode.Name == "Item")
                                 {
-                                    if (attribute_node.Attributes != null)
+                                    if (itemNode.Attributes != null)
                                     {
-                                        foreach (Object i in attribute_node.Attributes)
+                                        foreach (XmlAttribute attribItem in itemNode.Attributes)
                                         {
-                                            XmlAttribute att = (XmlAttribute)i;
-                                            if (att.Name == "ID")
+                                            if (attribItem.Name == "ID")
                                             {
-                                                li_result = Int32.Parse(att.Value);
+                                                li_result = Int32.Parse(attribItem.Value);
                                             }
                                         }
                                     }
@@ -328,15 +319,15 @@ namespace velteNex.App_Code
                         doc.XmlResolver = null;
                         doc.Load(path_and_filename);
 
-                        XmlComment quote = doc.CreateComment("Modified @ " + DateTime.Now.ToString());
+                        XmlComment newComment = doc.CreateComment("Modified @ " + DateTime.Now.ToString());
                         XmlElement root = doc.DocumentElement;
-                        doc.InsertBefore(quote, root);
-                        XmlElement root_node = doc.CreateElement("Item");
-                        root_node.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
-                        XmlElement attribute = doc.CreateElement("Err");
-                        attribute.InnerText = saveErrorList[0].ToString();
-                        doc.DocumentElement.AppendChild(root_node);
-                        root_node.AppendChild(attribute);
+                        doc.InsertBefore(newComment, root);
+                        XmlElement newNode = doc.CreateElement("Item");
+                        newNode.Attributes.Append(doc.CreateAttribute("ID")).InnerText = li_result.ToString();
+                        XmlElement newNodeItem = doc.CreateElement("Err");
+                        newNodeItem.InnerText = saveErrorList[0];
+                        doc.DocumentElement.AppendChild(newNode);
+                        newNode.AppendChild(newNodeItem);
                         doc.Save(path_and_filename);
                         saveErrorList.RemoveAt(0);
                         blnResult = true;
@@ -386,7 +377,7 @@ namespace velteNex.App_Code
                     textWriter.WriteAttributeString("ID", "1");
                     // This needs at least one pending URL. With an empty list, the indexer throws
                     // and the message goes to Error_Log.txt instead of a history file.
-                    textWriter.WriteElementString("URL", saveCheckList[0].ToString());
+                    textWriter.WriteElementString("URL", saveCheckList[0]);
                     // The first entry is removed so that AppendData does not write it again with
                     // ID 2.
                     saveCheckList.RemoveAt(0);
@@ -436,7 +427,7 @@ namespace velteNex.App_Code
                     textWriter.WriteStartElement("Phrases_Found");
                     for (int i = 0; i < saveViolationsList.Count; i++)
 	                {
-		                textWriter.WriteElementString("Phrase_" + i.ToString(), saveViolationsList[i].ToString());
+		                textWriter.WriteElementString("Phrase_" + i.ToString(), saveViolationsList[i]);
 	                }
                     
                     // The three end calls close Phrases_Found, URL_Location and Item. The root
@@ -475,7 +466,7 @@ namespace velteNex.App_Code
                     textWriter.WriteAttributeString("ID", "1");
                     // This needs at least one pending message. With an empty list, the indexer
                     // throws and the message is logged to Error_Log.txt.
-                    textWriter.WriteElementString("Err", saveErrorList[0].ToString());
+                    textWriter.WriteElementString("Err", saveErrorList[0]);
                     // The first message is removed so that the append pass does not write it
                     // again.
                     saveErrorList.RemoveAt(0);
