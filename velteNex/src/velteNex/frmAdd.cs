@@ -206,7 +206,7 @@ namespace velteNex
                                 // if that step succeeds.
                                 if (PrepareFileLocation(0, out strErrLog))
                                 {
-                                    clsData clsData = new clsData();
+                                    clsData cData = new clsData();
                                     // m_settings_path is extended in place, so a second run on the
                                     // same form would add "\Settings.xml" again; Dispose below
                                     // prevents that reuse.
@@ -215,7 +215,7 @@ namespace velteNex
 
                                     // A failed Settings.xml write is told after the success message
                                     // of the list file.
-                                    bool blnOK = clsData.AddData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
+                                    bool blnOK = cData.AddData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
                                     if (!blnOK) strMsg += Environment.NewLine + strErrLog;
                                     
                                     // Tells other forms that the list changed and should be
@@ -242,13 +242,13 @@ namespace velteNex
                                 // current text.
                                 if (PrepareFileLocation(0, out strErrLog))
                                 {
-                                    clsData clsData = new clsData();
+                                    clsData cData = new clsData();
                                     m_settings_path += @"\Settings.xml";
                                     m_settings_path = Util.formatPathString(m_settings_path);
 
                                     // Settings.xml is updated with the raw text box value, as
                                     // the list file is.
-                                    bool blnOK = clsData.UpdateSettingsData(m_settings_path, itemText, txtBoxAdd.Text, out strErrLog);
+                                    bool blnOK = cData.UpdateSettingsData(m_settings_path, itemText, txtBoxAdd.Text, out strErrLog);
                                     if (!blnOK) strMsg += Environment.NewLine + strErrLog;
 
                                     Util.refresh = true;
@@ -291,13 +291,13 @@ namespace velteNex
 
                     if (PrepareFileLocation(0, out strErrLog))
                     {
-                        clsData clsData = new clsData();
+                        clsData cData = new clsData();
                         m_settings_path += @"\Settings.xml";
                         m_settings_path = Util.formatPathString(m_settings_path);
 
                         // Uses the text box value, which cannot be edited in remove mode, so it is
                         // the entry's original text.
-                        bool blnOK = clsData.RemoveData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
+                        bool blnOK = cData.RemoveData(m_settings_path, "-1", txtBoxAdd.Text, out strErrLog);
                         if (!blnOK) strMsg += Environment.NewLine + strErrLog;
                 
                         Util.refresh = true;
@@ -511,26 +511,26 @@ namespace velteNex
 
                         // Only child elements of the root element are scanned; Items nested deeper
                         // are ignored.
-                        foreach (XmlNode node in doc.ChildNodes)
+                        foreach (XmlNode mainNode in doc.ChildNodes)
                         {
-                            if (node.NodeType == XmlNodeType.Element)
+                            if (mainNode.NodeType == XmlNodeType.Element)
                             {
-                                foreach (XmlNode node2 in node)
+                                foreach (XmlNode itemNode in mainNode)
                                 {
-                                    if (node2.Name == "Item") // siteaddresses
+                                    if (itemNode.Name == "Item") // siteaddresses
                                     {
-                                        if (node2.Attributes != null)
+                                        if (itemNode.Attributes != null)
                                         {
-                                            foreach (XmlAttribute attri in node2.Attributes)
+                                            foreach (XmlAttribute attribItem in itemNode.Attributes)
                                             {
-                                                if (attri.Name == "ID")
+                                                if (attribItem.Name == "ID")
                                                 {
                                                     // Keeps the ID of the last Item in document order,
                                                     // not the highest, so the file must stay in
                                                     // ascending order; Re_Order_List keeps it that way
                                                     // after removals. A non-numeric ID throws and the
                                                     // add fails.
-                                                    ctr = int.Parse(attri.Value);
+                                                    ctr = int.Parse(attribItem.Value);
                                                 }
                                             }
                                         }
@@ -586,21 +586,21 @@ namespace velteNex
                         XmlDocument doc = new XmlDocument();
                         doc.Load(path_and_filename);
 
-                        foreach (XmlNode node in doc.ChildNodes)
+                        foreach (XmlNode mainNode in doc.ChildNodes)
                         {
-                            if (node.NodeType == XmlNodeType.Element)
+                            if (mainNode.NodeType == XmlNodeType.Element)
                             {
-                                foreach (XmlNode node2 in node)
+                                foreach (XmlNode itemNode in mainNode)
                                 {
-                                    if (node2.Name == "Item") // searchphrases
+                                    if (itemNode.Name == "Item") // searchphrases
                                     {
-                                        if (node2.Attributes != null)
+                                        if (itemNode.Attributes != null)
                                         {
-                                            foreach (XmlAttribute attri in node2.Attributes)
+                                            foreach (XmlAttribute attribItem in itemNode.Attributes)
                                             {
-                                                if (attri.Name == "ID")
+                                                if (attribItem.Name == "ID")
                                                 {
-                                                    ctr = int.Parse(attri.Value);
+                                                    ctr = int.Parse(attribItem.Value);
                                                 }
                                             }
                                         }
@@ -796,32 +796,32 @@ namespace velteNex
                         XmlDocument doc = new XmlDocument();
                         doc.Load(path_and_filename);
 
-                        foreach (XmlNode node in doc.ChildNodes)
+                        foreach (XmlNode mainNode in doc.ChildNodes)
                         {
-                            if (node.NodeType == XmlNodeType.Element)
+                            if (mainNode.NodeType == XmlNodeType.Element)
                             {
-                                foreach (XmlNode node2 in node)
+                                foreach (XmlNode itemNode in mainNode)
                                 {
-                                    if (node2.Name == "Item") // siteaddresses
+                                    if (itemNode.Name == "Item") // siteaddresses
                                     {
-                                        if (node2.Attributes != null)
+                                        if (itemNode.Attributes != null)
                                         {
-                                            foreach (XmlAttribute attri in node2.Attributes)
+                                            foreach (XmlAttribute attribItem in itemNode.Attributes)
                                             {
-                                                if (attri.Name == "ID")
+                                                if (attribItem.Name == "ID")
                                                 {
                                                     // Both the ID and the old text must match, so an
                                                     // entry changed outside this dialog since it opened
                                                     // is left as it is.
-                                                    if (attri.Value == itemID)
+                                                    if (attribItem.Value == itemID)
                                                     {
-                                                        foreach (XmlNode node3 in node2)
+                                                        foreach (XmlNode valueNode in itemNode)
                                                         {
-                                                            if (node3.Name == "URL")
+                                                            if (valueNode.Name == "URL")
                                                             {
-                                                                if (node3.InnerText == itemText)
+                                                                if (valueNode.InnerText == itemText)
                                                                 {
-                                                                    node3.InnerText = txtBoxAdd.Text;
+                                                                    valueNode.InnerText = txtBoxAdd.Text;
                                                                     is_already_updated = true;
                                                                     break;
                                                                 }
@@ -874,29 +874,29 @@ namespace velteNex
                         XmlDocument doc = new XmlDocument();
                         doc.Load(path_and_filename);
 
-                        foreach (XmlNode node in doc.ChildNodes)
+                        foreach (XmlNode mainNode in doc.ChildNodes)
                         {
-                            if (node.NodeType == XmlNodeType.Element)
+                            if (mainNode.NodeType == XmlNodeType.Element)
                             {
-                                foreach (XmlNode node2 in node)
+                                foreach (XmlNode itemNode in mainNode)
                                 {
-                                    if (node2.Name == "Item") // searchphrases
+                                    if (itemNode.Name == "Item") // searchphrases
                                     {
-                                        if (node2.Attributes != null)
+                                        if (itemNode.Attributes != null)
                                         {
-                                            foreach (XmlAttribute attri in node2.Attributes)
+                                            foreach (XmlAttribute attribItem in itemNode.Attributes)
                                             {
-                                                if (attri.Name == "ID")
+                                                if (attribItem.Name == "ID")
                                                 {
-                                                    if (attri.Value == itemID)
+                                                    if (attribItem.Value == itemID)
                                                     {
-                                                        foreach (XmlNode node3 in node2)
+                                                        foreach (XmlNode valueNode in itemNode)
                                                         {
-                                                            if (node3.Name == "Phrase")
+                                                            if (valueNode.Name == "Phrase")
                                                             {
-                                                                if (node3.InnerText == itemText)
+                                                                if (valueNode.InnerText == itemText)
                                                                 {
-                                                                    node3.InnerText = txtBoxAdd.Text;
+                                                                    valueNode.InnerText = txtBoxAdd.Text;
                                                                     is_already_updated = true;
                                                                     break;
                                                                 }
@@ -971,25 +971,25 @@ namespace velteNex
                         XmlDocument doc = new XmlDocument();
                         doc.Load(path_and_filename);
 
-                        foreach (XmlNode node in doc.ChildNodes)
+                        foreach (XmlNode mainNode in doc.ChildNodes)
                         {
-                            if (node.NodeType == XmlNodeType.Element)
+                            if (mainNode.NodeType == XmlNodeType.Element)
                             {
-                                foreach (XmlNode node2 in node)
+                                foreach (XmlNode itemNode in mainNode)
                                 {
-                                    if (node2.Name == "Item") // siteaddresses
+                                    if (itemNode.Name == "Item") // siteaddresses
                                     {
-                                        if (node2.Attributes != null)
+                                        if (itemNode.Attributes != null)
                                         {
-                                            foreach (XmlAttribute attri in node2.Attributes)
+                                            foreach (XmlAttribute attribItem in itemNode.Attributes)
                                             {
-                                                if (attri.Name == "ID")
+                                                if (attribItem.Name == "ID")
                                                 {
-                                                    if (attri.Value == itemID)
+                                                    if (attribItem.Value == itemID)
                                                     {
                                                         // The whole Item leaves the file; the flag stops
                                                         // every loop right after.
-                                                        node.RemoveChild(node2);
+                                                        mainNode.RemoveChild(itemNode);
                                                         is_already_removed = true;
                                                     }
                                                 }
@@ -1037,23 +1037,23 @@ namespace velteNex
                         XmlDocument doc = new XmlDocument();
                         doc.Load(path_and_filename);
 
-                        foreach (XmlNode node in doc.ChildNodes)
+                        foreach (XmlNode mainNode in doc.ChildNodes)
                         {
-                            if (node.NodeType == XmlNodeType.Element)
+                            if (mainNode.NodeType == XmlNodeType.Element)
                             {
-                                foreach (XmlNode node2 in node)
+                                foreach (XmlNode itemNode in mainNode)
                                 {
-                                    if (node2.Name == "Item") // searchphrases
+                                    if (itemNode.Name == "Item") // searchphrases
                                     {
-                                        if (node2.Attributes != null)
+                                        if (itemNode.Attributes != null)
                                         {
-                                            foreach (XmlAttribute attri in node2.Attributes)
+                                            foreach (XmlAttribute attribItem in itemNode.Attributes)
                                             {
-                                                if (attri.Name == "ID")
+                                                if (attribItem.Name == "ID")
                                                 {
-                                                    if (attri.Value == itemID)
+                                                    if (attribItem.Value == itemID)
                                                     {
-                                                        node.RemoveChild(node2);
+                                                        mainNode.RemoveChild(itemNode);
                                                         is_already_removed = true;
                                                     }
                                                 }
@@ -1116,22 +1116,22 @@ namespace velteNex
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path_and_filename);
 
-                foreach (XmlNode node in doc.ChildNodes)
+                foreach (XmlNode mainNode in doc.ChildNodes)
                 {
-                    if (node.NodeType == XmlNodeType.Element)
+                    if (mainNode.NodeType == XmlNodeType.Element)
                     {
-                        foreach (XmlNode node2 in node)
+                        foreach (XmlNode itemNode in mainNode)
                         {
-                            if (node2.Name == "Item")
+                            if (itemNode.Name == "Item")
                             {
-                                if (node2.Attributes != null)
+                                if (itemNode.Attributes != null)
                                 {
-                                    foreach (XmlAttribute attri in node2.Attributes)
+                                    foreach (XmlAttribute attribItem in itemNode.Attributes)
                                     {
                                         // After a removal, Items A, C become 0 and 1.
-                                        if (attri.Name == "ID")
+                                        if (attribItem.Name == "ID")
                                         {
-                                            attri.Value = Convert.ToString(ctr);
+                                            attribItem.Value = Convert.ToString(ctr);
                                             ctr += 1;
                                         }
                                     }
