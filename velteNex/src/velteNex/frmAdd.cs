@@ -370,14 +370,12 @@ namespace velteNex
 
                     strFile = @"\Crawl_URL.xml";
 
-                    // The leading 0 and 1 passed to DoesPathExist appear to select a directory
-                    // check and a file check.
-                    if (Util.DoesPathExist(0, m_app_path, true))
+                    if (Util.DoesPathExist((int)Enumerations.PathTypes.Directory, m_app_path, true))
                     {
                         // Append, update and remove run only on an existing file; a missing file
                         // is created holding the current entry whatever the mode, so even remove
                         // mode creates an entry.
-                        if (Util.DoesPathExist(1, m_app_path + strFile, true))
+                        if (Util.DoesPathExist((int)Enumerations.PathTypes.File, m_app_path + strFile, true))
                         {
                             // File exists
                             switch (selectionType)
@@ -419,9 +417,9 @@ namespace velteNex
 
                     strFile = @"\Search_Phrases.xml";
 
-                    if (Util.DoesPathExist(0, m_app_path, true))
+                    if (Util.DoesPathExist((int)Enumerations.PathTypes.Directory, m_app_path, true))
                     {
-                        if (Util.DoesPathExist(1, m_app_path + strFile, true))
+                        if (Util.DoesPathExist((int)Enumerations.PathTypes.File, m_app_path + strFile, true))
                         {
                             // File exists
                             switch (selectionType)

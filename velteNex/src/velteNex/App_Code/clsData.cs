@@ -37,7 +37,7 @@ namespace velteNex.App_Code
             // With a null resolver, no external DTDs or entities are fetched while the file loads.
             xDoc.XmlResolver = null;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 xDoc.Load(strFileName);
 
@@ -59,7 +59,7 @@ namespace velteNex.App_Code
                                     {
                                         if (attribItem.Name == "ID")
                                         {
-                                            sItemCounter = attribItem.Value.ToString();
+                                            sItemCounter = attribItem.Value;
 
                                             foreach (XmlNode childItemNode in itemNode)
                                             {
@@ -90,7 +90,7 @@ namespace velteNex.App_Code
             string sRet = string.Empty;
             int phraseCount = 1;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 xDoc.Load(strFileName);
 
@@ -109,7 +109,7 @@ namespace velteNex.App_Code
                                     {
                                         if (attribItem.Name == "ID")
                                         {
-                                            sItemCounter = "Site " + attribItem.Value.ToString();
+                                            sItemCounter = "Site " + attribItem.Value;
 
                                             foreach (XmlNode childItemNode in itemNode)
                                             {
@@ -232,7 +232,7 @@ namespace velteNex.App_Code
             string sElement = string.Empty;
             string sNodeVal = string.Empty;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 GetElementNames(strFileName, out sPath, out sFile, out sElement, out sNodeVal);
             }
@@ -332,7 +332,7 @@ namespace velteNex.App_Code
             string sElement = string.Empty;
             string sNodeVal = string.Empty;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 GetElementNames(strFileName, out sPath, out sFile, out sElement, out sNodeVal);
             }
@@ -394,7 +394,7 @@ namespace velteNex.App_Code
             string sElement = string.Empty;
             string sNodeVal = string.Empty;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 GetElementNames(strFileName, out sPath, out sFile, out sElement, out sNodeVal);
             }
@@ -527,7 +527,7 @@ namespace velteNex.App_Code
             string sNodeVal = string.Empty;
             bool bItemFound = false;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 GetElementNames(strFileName, out sPath, out sFile, out sElement, out sNodeVal);
             }
@@ -619,7 +619,7 @@ namespace velteNex.App_Code
             string sNodeVal = string.Empty;
             bool bItemFound = false;
 
-            if (Util.DoesPathExist(1, strFileName, true))
+            if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, true))
             {
                 GetElementNames(strFileName, out sPath, out sFile, out sElement, out sNodeVal);
             }
@@ -757,7 +757,7 @@ namespace velteNex.App_Code
             {
                 // The call reports false both when the file is missing and when the delete throws,
                 // because all exceptions are swallowed here.
-                if (Util.DoesPathExist(1, strFileName, false))
+                if (Util.DoesPathExist((int)Enumerations.PathTypes.File, strFileName, false))
                 {
                     File.Delete(strFileName);
                     ret = true;
