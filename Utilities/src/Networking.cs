@@ -114,15 +114,15 @@ namespace Utilities {
             IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
 
             HostName = computerProperties.HostName;
-            DomainName = Environment.UserDomainName.ToString();
+            DomainName = Environment.UserDomainName;
 
             NetworkInterface[] networkCards = NetworkInterface.GetAllNetworkInterfaces();
             for (int i = 0; i < networkCards.Length; i++) {
                 NetworkInterface networkCard = networkCards[i];
 
-                networkCard_Id.Add(networkCard.Id.ToString());
-                networkCard_Name.Add(networkCard.Name.ToString());
-                networkCard_Description.Add(networkCard.Description.ToString());
+                networkCard_Id.Add(networkCard.Id);
+                networkCard_Name.Add(networkCard.Name);
+                networkCard_Description.Add(networkCard.Description);
                 networkCard_OperationalStatus.Add(networkCard.OperationalStatus.ToString());
                 // The MAC address comes out as bare hex digits with no separators.
                 networkCard_MAC_Address.Add(networkCard.GetPhysicalAddress().ToString());

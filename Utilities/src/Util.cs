@@ -175,12 +175,12 @@ namespace Utilities
         }
 
         /// <summary>
-        /// bkType 0 checks a folder and 1 checks a file. Any other value returns true without
+        /// pathType 0 checks a folder and 1 checks a file. Any other value returns true without
         /// touching the disk. WriteToFile passes 2, so it always takes its append branch.
         /// </summary>
-        public static bool DoesPathExist(int bkType, string strPath, bool Hide)
+        public static bool DoesPathExist(int pathType, string strPath, bool Hide)
         {
-            switch (bkType)
+            switch (pathType)
             {
                 case 0:
                     try
@@ -351,7 +351,7 @@ namespace Utilities
 
                     while ((input = sr.ReadLine()) != null)
                     {
-                        col.Add((String)input);
+                        col.Add(input);
                     }
                     sr.Close();
                 }
@@ -500,7 +500,7 @@ namespace Utilities
         /// include System, and stops at the first match, which sets Exe_Path. Any other exception
         /// ends the scan of all remaining drives and is logged and shown.
         /// </summary>
-        public static void Find_File_Path(string strFileName_1)
+        public static void Find_File_Path(string strFileName)
         {
             try
             {
@@ -525,7 +525,7 @@ namespace Utilities
 
                         if (!child.Attributes.ToString().Contains("System"))
                         {
-                            Process_Directories(strFileName_1, child);
+                            Process_Directories(strFileName, child);
                             m_App_Exists_Path = foundPath;
 
                             if (m_App_Exists_Path != "")
@@ -554,7 +554,7 @@ namespace Utilities
         /// and exceptions are swallowed without logging. The loop counter x is a static field
         /// shared by all callers.
         /// </summary>
-        public static void Find_Drive(string strFileName_1)
+        public static void Find_Drive(string strFileName)
         {
             try
             {
@@ -578,7 +578,7 @@ namespace Utilities
 
                         if (!child.Attributes.ToString().Contains("System"))
                         {
-                            Process_Directories_SS(strFileName_1, child);
+                            Process_Directories_SS(strFileName, child);
                             m_App_Exists_Path = foundPath;
 
                             if (m_App_Exists_Path != "")
@@ -594,9 +594,8 @@ namespace Utilities
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string strError = ex.Message;
             }
         }
 
@@ -605,7 +604,7 @@ namespace Utilities
         /// Example: D:\Apps\Data\run.exe gives D:\Apps\Data. It recurses only while the shared
         /// foundPath is empty, and only into folders with one of the three listed names.
         /// </summary>
-        private static void Process_Directories(string strFileName_1, System.IO.DirectoryInfo source)
+        private static void Process_Directories(string strFileName, System.IO.DirectoryInfo source)
         {
             string strError = string.Empty;
             try
@@ -616,9 +615,9 @@ namespace Utilities
                 {
                     System.IO.FileInfo fi = fis[u];
 
-                    if (strFileName_1 == fi.Name.ToString())
+                    if (strFileName == fi.Name)
                     {
-                        foundPath = fi.FullName.ToString();
+                        foundPath = fi.FullName;
 
                         int index = foundPath.LastIndexOf(@"\");
 
@@ -644,7 +643,7 @@ namespace Utilities
                         {
                             if (child.Name.Contains("Syrevik") || child.Name == "IPB SAFE" || child.Name == "Data")
                             {
-                                Process_Directories(strFileName_1, child);
+                                Process_Directories(strFileName, child);
                             }
                         }
                     }
@@ -659,7 +658,7 @@ namespace Utilities
             }
         }
 
-        private static void Process_Directories_SS(string strFileName_1, System.IO.DirectoryInfo source)
+        private static void Process_Directories_SS(string strFileName, System.IO.DirectoryInfo source)
         {
             string strError = string.Empty;
             try
@@ -670,9 +669,9 @@ namespace Utilities
                 {
                     System.IO.FileInfo fi = fis[u];
 
-                    if (strFileName_1 == fi.Name.ToString())
+                    if (strFileName == fi.Name)
                     {
-                        foundPath = fi.FullName.ToString();
+                        foundPath = fi.FullName;
 
                         // Keeps only the drive part. Example: "E:\a\b.txt" has its first backslash
                         // at index 2, giving "E:", and strDrive becomes "E:\".
@@ -696,7 +695,7 @@ namespace Utilities
 
                         if (!child.Attributes.ToString().Contains("System"))
                         {
-                            Process_Directories_SS(strFileName_1, child);
+                            Process_Directories_SS(strFileName, child);
                         }
                     }
                 }
@@ -727,7 +726,7 @@ namespace Utilities
                 for (int t = 0; t < strList.Count; t++)
                 {
                     sw.WriteLine(System.Environment.NewLine);
-                    sw.WriteLine(strList[t].ToString());
+                    sw.WriteLine(strList[t]);
                 }
 
                 sw.Close();
