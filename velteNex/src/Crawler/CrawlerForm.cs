@@ -2576,7 +2576,7 @@ namespace Crawler
             else
             {
                 // Each fetch gets its own WebFetch. WF keeps only the most recent one, and that is
-                // the one whose tr1 is aborted when the crawl ends.
+                // the one whose fetchThread is aborted when the crawl ends.
                 WF = new velteNex.App_Code.WebFetch();
                 FetchPageContent fpc = new FetchPageContent(WF.FetchPageContent);
 
@@ -2781,7 +2781,7 @@ namespace Crawler
                     {
                         // End of crawl: nothing left in queueURLS and as many callbacks as fetches
                         // started. Only then is the Crawl button enabled again and the last
-                        // fetcher's tr1 thread aborted.
+                        // fetcher's fetchThread aborted.
                         if (queueURLS.Count == 0 && Util.startCount == Util.endCount)
                         {
                             pictureBoxSpider_2.Visible = false;
@@ -2789,10 +2789,10 @@ namespace Crawler
 
                             try
                             {
-                                // Aborting can throw if tr1 is not alive or has already ended, so
-                                // the empty catch is needed.
-                                if (WF.tr1.IsAlive)
-                                    WF.tr1.Abort();
+                                // Aborting can throw if fetchThread is not alive or has already
+                                // ended, so the empty catch is needed.
+                                if (WF.fetchThread.IsAlive)
+                                    WF.fetchThread.Abort();
                             }
                             catch
                             {

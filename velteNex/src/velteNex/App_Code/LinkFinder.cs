@@ -18,38 +18,38 @@ namespace velteNex.App_Code
             // 1.
             // Find all matches in file. \b ends the tag name, so tags such as <abbr> or
             // <article> do not start a match.
-            MatchCollection m1 = Regex.Matches(file, @"(<a\b.*?>.*?</a>)",
+            MatchCollection anchors = Regex.Matches(file, @"(<a\b.*?>.*?</a>)",
                 RegexOptions.Singleline);
 
             // 2.
             // Loop over each match.
-            foreach (Match m in m1)
+            foreach (Match anchor in anchors)
             {
                 // Group 1 spans the whole anchor, from "<a" to "</a>", so both href and text are
                 // taken from it.
-                string value = m.Groups[1].Value;
-                LinkItem i = new LinkItem();
+                string value = anchor.Groups[1].Value;
+                LinkItem item = new LinkItem();
 
                 // 3.
                 // Get href attribute.
-                Match m2 = Regex.Match(value, @"href=\""(.*?)\""",
+                Match href = Regex.Match(value, @"href=\""(.*?)\""",
                 RegexOptions.Singleline);
-                if (m2.Success)
+                if (href.Success)
                 {
                     // Only double-quoted href values match; single-quoted or unquoted ones are
                     // skipped.
-                    i.Href = m2.Groups[1].Value;
+                    item.Href = href.Groups[1].Value;
                 }
 
                 // 4.
                 // Remove inner tags from text.
-                string t = Regex.Replace(value, @"\s*<.*?>\s*", "",
+                string text = Regex.Replace(value, @"\s*<.*?>\s*", "",
                 RegexOptions.Singleline);
                 // The replace strips every tag, including the outer <a> and </a>, plus the
                 // whitespace around them.
-                i.Text = t;
+                item.Text = text;
 
-                list.Add(i);
+                list.Add(item);
             }
             return list;
         }

@@ -15,7 +15,7 @@ namespace velteNex.App_Code
     /// </summary>
     public class WebFetch
     {
-        public Thread tr1;
+        public Thread fetchThread;
         private string m_app_path = Util.formatPathString(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Data");
 
         public int FetchPageContent(int itemIndex, string url, int level, out List<SearchResult> results, out int pollCount, out List<string> links, out string errorMessage)
@@ -47,7 +47,7 @@ namespace velteNex.App_Code
 
             string page = null;
             string error = "";
-            tr1 = new Thread(delegate ()
+            fetchThread = new Thread(delegate ()
             {
                 Alt_WebResponse response = null;
                 try
@@ -70,10 +70,10 @@ namespace velteNex.App_Code
                         response.socket.Close();
                 }
             });
-            tr1.Start();
-            if (!tr1.Join(SettingsClass.RequestTimeout * 1000))
+            fetchThread.Start();
+            if (!fetchThread.Join(SettingsClass.RequestTimeout * 1000))
             {
-                tr1.Abort();
+                fetchThread.Abort();
                 errorMessage = "The operation has timed out";
                 return 0;
             }
