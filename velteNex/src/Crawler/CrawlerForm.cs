@@ -2582,7 +2582,7 @@ namespace Crawler
 
                 AsyncCallback callback = new AsyncCallback(this.fetchCallback);
                 resultsList = new List<SearchResult>();
-                List<String> alist = new List<string>();
+                List<String> links = new List<string>();
                 int pollCount = 0;
 
                 // Must be incremented before BeginInvoke so the callback's endCount can never
@@ -2591,7 +2591,7 @@ namespace Crawler
 
                 // Runs WebFetch.FetchPageContent asynchronously on a thread-pool thread.
                 // fetchCallback is called when it finishes, and results are collected there.
-                fpc.BeginInvoke(iItemIndx, url, level, out resultsList, out pollCount, out alist, out errorMessage, callback, null);
+                fpc.BeginInvoke(iItemIndx, url, level, out resultsList, out pollCount, out links, out errorMessage, callback, null);
             }
         }
 
@@ -2685,9 +2685,9 @@ namespace Crawler
                         {
                             saveList.saveCheckList = items;
 
-                            Thread m_thSave = new Thread(new ThreadStart(saveList.SaveUrl));
-                            m_thSave.Name = "Save URL Thread";
-                            m_thSave.Start();
+                            Thread saveUrlThread = new Thread(new ThreadStart(saveList.SaveUrl));
+                            saveUrlThread.Name = "Save URL Thread";
+                            saveUrlThread.Start();
                         }
 
                         if (resultsList.Count > 0)
@@ -2702,9 +2702,9 @@ namespace Crawler
                             }
 
 
-                            Thread m_thSaveViolations = new Thread(new ThreadStart(saveList.SaveViolations));
-                            m_thSaveViolations.Name = "Save Matches Thread";
-                            m_thSaveViolations.Start();
+                            Thread saveMatchesThread = new Thread(new ThreadStart(saveList.SaveViolations));
+                            saveMatchesThread.Name = "Save Matches Thread";
+                            saveMatchesThread.Start();
                         }
 
                         // One tree branch per callback: root, then location, then the first
@@ -2712,26 +2712,26 @@ namespace Crawler
                         TreeNode root = new TreeNode();
                         root.Text = "Phrase Matches:";
 
-                        TreeNode tNode1 = new TreeNode();
-                        tNode1.Text = "Web site location of match";
-                        TreeNode tNode2 = new TreeNode();
-                        tNode2.Text = resultsList[0].m_url;
+                        TreeNode locationNode = new TreeNode();
+                        locationNode.Text = "Web site location of match";
+                        TreeNode urlNode = new TreeNode();
+                        urlNode.Text = resultsList[0].m_url;
 
-                        tNode1.Nodes.Add(tNode2);
+                        locationNode.Nodes.Add(urlNode);
 
-                        TreeNode tNode3 = new TreeNode();
-                        tNode3.Text = "Phrases Found:";
-                        tNode3.ToolTipText = "Phrase matches found at this site";
-                        tNode2.Nodes.Add(tNode3);
+                        TreeNode phrasesNode = new TreeNode();
+                        phrasesNode.Text = "Phrases Found:";
+                        phrasesNode.ToolTipText = "Phrase matches found at this site";
+                        urlNode.Nodes.Add(phrasesNode);
 
                         for (int i = 0; i < resultsList.Count; i++)
                         {
-                            TreeNode tNode4 = new TreeNode();
-                            tNode4.Text = resultsList[i].m_phrase;
-                            tNode3.Nodes.Add(tNode4);
+                            TreeNode phraseNode = new TreeNode();
+                            phraseNode.Text = resultsList[i].m_phrase;
+                            phrasesNode.Nodes.Add(phraseNode);
                         }
 
-                        root.Nodes.Add(tNode1);
+                        root.Nodes.Add(locationNode);
 
                         this.treeViolations.Nodes.Add(root);
                         #endregion
@@ -2848,9 +2848,9 @@ namespace Crawler
                             SaveResults saveErrors = new SaveResults();
                             saveErrors.saveErrorList.Add(strErr);
 
-                            Thread m_thSaveErrors = new Thread(new ThreadStart(saveErrors.SaveErrors));
-                            m_thSaveErrors.Name = "Save Errors Thread";
-                            m_thSaveErrors.Start();
+                            Thread saveErrorsThread = new Thread(new ThreadStart(saveErrors.SaveErrors));
+                            saveErrorsThread.Name = "Save Errors Thread";
+                            saveErrorsThread.Start();
                             #endregion
                         }
                     }
