@@ -159,13 +159,10 @@ namespace velteNex.App_Code
                             sw.Flush();
                             sw.BaseStream.Seek(0, SeekOrigin.Begin);
 
-                            // These initial nodes are only placeholders; each one is overwritten
-                            // in its loop before it is read.
-                            TreeNode BaseNode = new TreeNode();
-                            TreeNode MasterNode = new TreeNode();
-                            TreeNode RootNode = new TreeNode();
-                            TreeNode MainNode = new TreeNode();
-                            TreeNode LeafNode = new TreeNode();
+                            TreeNode BaseNode;
+                            TreeNode MasterNode;
+                            TreeNode RootNode;
+                            TreeNode MainNode;
 
                             for (int root_node = 0; root_node < dataTList.Nodes.Count; root_node++)
                             {
@@ -199,8 +196,6 @@ namespace velteNex.App_Code
 
                                             for (int leaf = 0; leaf < MainNode.Nodes.Count; leaf++)
                                             {
-                                                LeafNode = MainNode.Nodes[leaf];
-
                                                 sw.WriteLine("       |__" + MainNode.Nodes[leaf].ToString().Substring(10));
                                             }
                                         }
