@@ -2310,7 +2310,7 @@ namespace Crawler
                 if (statusBool)
                 {
                     Alt_Uri u;
-                    string host = string.Empty;
+                    string message = string.Empty;
                     string url;
 
                     //Single or Multiple parameter
@@ -2354,8 +2354,8 @@ namespace Crawler
                             {
                                 pictureBoxSpider_2.Visible = false;
                                 btnSearch.Enabled = true;
-                                host = "The Url " + url + " is invalid.";
-                                MessageBox.Show(host, "Information");
+                                message = "The Url " + url + " is invalid.";
+                                MessageBox.Show(message, "Information");
                             }
                         }
                         else
@@ -2406,8 +2406,8 @@ namespace Crawler
                                     pictureBoxSpider_2.Visible = false;
                                     btnSearch.Enabled = true;
 
-                                    host = "The Url " + url + " is invalid.";
-                                    MessageBox.Show(host, "Information");
+                                    message = "The Url " + url + " is invalid.";
+                                    MessageBox.Show(message, "Information");
                                 }
                             }
                             else
